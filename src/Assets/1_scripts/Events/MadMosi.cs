@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MadMosi : MonoBehaviour
+{
+    public Transform mosiTalkingPoint;
+}

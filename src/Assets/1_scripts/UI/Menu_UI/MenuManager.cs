@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MenuManager : MonoBehaviour
+{
+    public int menuFps;
+
+    private void Awake()
+    {
+        Application.targetFrameRate = menuFps;
+    }
+}

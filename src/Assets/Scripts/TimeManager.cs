@@ -1,0 +1,253 @@
+using UnityEngine;
+using NaughtyAttributes;
+using UnityEngine.UI;
+public class TimeManager : MonoBehaviour
+{
+    
+    public float time;
+    public float timeCounter;
+    public string timeStr;
+    public Text timeStrTxt;
+    public Text phoneTimeTxt;
+
+    public static TimeManager Instance;
+    public Streams streams;
+    public float awakeTime;
+    public float requiredTimeForSleeping;
+    public JobKing jobKing;
+
+    public AlarmApp alarmApp;
+
+    private void Awake()
+    {
+        Instance = this;   
+    }
+
+
+    private void Update()
+    {
+        time += Time.deltaTime*timeCounter;
+        awakeTime += Time.deltaTime * timeCounter;
+        if (time<10)
+        {
+
+            if(time.ToString().Length>=4)
+            {
+                timeStr = "0" + time.ToString().Substring(0, 1)
+                + ":" + time.ToString().Substring(2, 2);
+            }
+        }
+        else
+        {
+            if(time.ToString().Length>=5)
+            {
+                timeStr = time.ToString().Substring(0, 2)
+                + ":" + time.ToString().Substring(3, 2);
+            }
+        }
+
+        timeStrTxt.text = timeStr;
+        phoneTimeTxt.text = timeStr;
+
+
+        if(time >=0.60 && time<=0.611f)
+        {
+            time = 1;
+            OneHourPassed();
+        }
+        else if (time >= 1.60 && time <= 1.611f)
+        {
+            time = 2;
+            OneHourPassed();
+        }
+        else if (time >= 2.60 && time <= 2.611f)
+        {
+            time = 3;
+            OneHourPassed();
+        }
+        else if (time >= 3.60 && time <= 3.611f)
+        {
+            time = 4;
+            OneHourPassed();
+        }
+        else if (time >= 4.60f && time <= 4.611f)
+        {
+            time = 5;
+            OneHourPassed();
+        }
+        else if (time >= 5.60f && time <= 5.611f)
+        {
+            time = 6;
+            OneHourPassed();
+        }
+        else if (time >= 6.60 && time <= 6.611f)
+        {
+            time = 7;
+            OneHourPassed();
+        }
+        else if (time >= 7.60 && time <= 7.611f)
+        {
+            time = 8;
+            OneHourPassed();
+        }
+        else if (time >= 8.60 && time <= 8.611f)
+        {
+            time = 9;
+            OneHourPassed();
+        }
+        else if (time >= 9.60 && time <= 9.611f)
+        {
+            time = 10;
+            OneHourPassed();
+
+        }
+        else if (time >= 10.60 && time <= 10.611f)
+        {
+            time = 11;
+            OneHourPassed();
+        }
+        else if (time >= 11.60 && time <= 11.611f)
+        {
+            time = 12;
+            OneHourPassed();
+        }
+        else if (time >= 12.60 && time <= 12.611f)
+        {
+            time = 13;
+            OneHourPassed();
+        }
+        else if (time >= 13.60 && time <= 13.611f)
+        {
+            time = 14;
+            OneHourPassed();
+        }
+        else if (time >= 14.60 && time <= 14.611f)
+        {
+            time = 15;
+            OneHourPassed();
+        }
+        else if (time >= 15.60 && time <= 15.611f)
+        {
+            time = 16;
+            OneHourPassed();
+        }
+        else if (time >= 16.60 && time <= 16.611f)
+        {
+            time = 17;
+            OneHourPassed();
+        }
+        else if (time >= 17.60 && time <= 17.611f)
+        {
+            time = 18;
+            OneHourPassed();
+        }
+        else if (time >= 18.60 && time <= 18.611f)
+        {
+            time = 19;
+            OneHourPassed();
+        }
+        else if (time >= 19.60 && time <= 19.611f)
+        {
+            time = 20;
+            OneHourPassed();
+        }
+        else if (time >= 20.60 && time <= 20.611f)
+        {
+            time = 21;
+            OneHourPassed();
+        }
+        else if (time >= 21.60 && time <= 21.611f)
+        {
+            time = 22;
+            OneHourPassed();
+        }
+        else if (time >= 22.60 && time <= 22.611f)
+        {
+            time = 23;
+            OneHourPassed();
+        }
+        else if (time >= 23.60 && time <= 23.611f)
+        {
+            time = 0;
+            OneHourPassed();
+        }
+
+
+        if (awakeTime >= 0.60 && awakeTime <= 0.6111f)
+        {
+            awakeTime = 1;
+        }
+        else if (awakeTime >= 1.60 && awakeTime <= 1.6111f)
+        {
+            awakeTime = 2;
+        }
+        else if (awakeTime >= 2.60 && awakeTime <= 2.6111f)
+        {
+            awakeTime = 3;
+        }
+        else if (awakeTime >= 3.60 && awakeTime <= 3.6111f)
+        {
+            awakeTime = 4;
+        }
+        else if (awakeTime >= 4.60f && awakeTime <= 4.6111f)
+        {
+            awakeTime = 5;
+        }
+        else if (awakeTime >= 5.60f && awakeTime <= 5.6111f)
+        {
+            awakeTime = 6;
+        }
+        else if (awakeTime >= 6.60 && awakeTime <= 6.6111f)
+        {
+            awakeTime = 7;
+        }
+        else if (awakeTime >= 7.60 && awakeTime <= 7.6111f)
+        {
+            awakeTime = 8;
+        }
+        else if (awakeTime >= 8.60 && awakeTime <= 8.6111f)
+        {
+            awakeTime = 9;
+        }
+        else if (awakeTime >= 9.60 && awakeTime <= 9.6111f)
+        {
+            awakeTime = 10;
+        }
+        else if (awakeTime >= 10.60 && awakeTime <= 10.6111f)
+        {
+            awakeTime = 11;
+        }
+
+
+        if(alarmApp.alarmisOn)
+        {
+            if(time >=alarmApp.alarmHour && time<=alarmApp.alarmHour+0.01f)
+            {
+                alarmApp.alarmisOn = false;
+                PhoneManager.Instance.OpenAlarm();
+            }
+        }
+
+    }
+
+    public void OneHourPassed()
+    {
+        streams.SetStreamerList();
+        streams.ListedHighViewerToLow();
+        jobKing.CheckJobTimer();
+        PlayerStats.Instance.OneHourPassed();
+    }
+
+     public bool AmiSleeping()
+    {
+        requiredTimeForSleeping = 7-awakeTime;
+        if(awakeTime>=7)
+        {
+            return true;
+        }
+        else
+        {
+            return false;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using TMPro;
+
+public class Url : MonoBehaviour
+{
+    public string url;
+}

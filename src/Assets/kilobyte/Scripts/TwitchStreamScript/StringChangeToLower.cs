@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+using NaughtyAttributes;
+
+public class StringChangeToLower : MonoBehaviour
+{
+    public Text txt;
+
+    public void OnEnable()
+    {
+       
+    }
+    [Button("Generate")]
+    public void Generate()
+    {
+        txt.text = txt.text.ToLower();
+    }
+}

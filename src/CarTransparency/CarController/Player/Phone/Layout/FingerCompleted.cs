@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class FingerCompleted : MonoBehaviour
+{
+    public GameObject bankPanel;
+      public void FingerEnded()
+    {
+        bankPanel.SetActive(true);
+    }
+}

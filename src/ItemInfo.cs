@@ -1,0 +1,9 @@
+using UnityEngine;
+
+
+public class ItemInfo : MonoBehaviour
+{
+    public string showedName;
+    public string itemTag;
+    
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class Bargaining : MonoBehaviour
+{
+    public GameObject bargainingFail;
+
+    public GameObject bargainingPassed;
+
+    public bool bargainSituation;
+
+    public void SetBargaining()
+    {
+        if (Random.value > 0.65f)
+        {
+            bargainSituation = true;
+            bargainingPassed.SetActive(false);
+            bargainingFail.SetActive(true);
+        }
+        else
+        {
+            bargainSituation = false;
+            bargainingPassed.SetActive(true);
+            bargainingFail.SetActive(true);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class TalkingCameraParent : MonoBehaviour
+{
+    public Transform goCameraPosition;
+    public float speed, lookSpeed;
+    private void Update()
+    {
+        if(goCameraPosition != null)
+        {
+            transform.position = Vector3.MoveTowards(transform.position, goCameraPosition.transform.position, Time.deltaTime * speed);
+            transform.eulerAngles = Vector3.MoveTowards(transform.eulerAngles, goCameraPosition.transform.eulerAngles, Time.deltaTime * lookSpeed);
+        }
+    }
+}

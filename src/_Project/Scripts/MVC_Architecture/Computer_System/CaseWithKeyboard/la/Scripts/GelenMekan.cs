@@ -1,0 +1,18 @@
+using UnityEngine;
+using NaughtyAttributes;
+
+public class NameChanger : MonoBehaviour
+{
+    public Transform[] allNames;
+    [Button]
+    public void SetName()
+    {
+        foreach (var t in allNames)
+        {
+            t.transform.name = "SavedObjects" + i;
+            i++;
+        }
+    }
+
+    int i = 1;
+}
