@@ -1,0 +1,69 @@
+// Stands in for UnityEngine.Networking: UnityWebRequest really sends its HTTP POST (the form's
+// fields, url-encoded) with System.Net.Http; the operation is done when the response arrives.
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine.Networking
+{
+    public class UnityWebRequest : IDisposable
+    {
+        static readonly HttpClient client = new HttpClient();
+
+        string uri;
+        WWWForm form;
+
+        // The HTTP status of the response (0 until it arrives, or if sending failed).
+        public long responseCode { get; private set; }
+
+        public static UnityWebRequest Post(string uri, WWWForm formData)
+        {
+            return new UnityWebRequest { uri = uri, form = formData };
+        }
+
+        public UnityWebRequestAsyncOperation SendWebRequest()
+        {
+            return new UnityWebRequestAsyncOperation(Send());
+        }
+
+        async Task Send()
+        {
+            try
+            {
+                using (FormUrlEncodedContent content = new FormUrlEncodedContent(form.fields))
+                using (HttpResponseMessage response = await client.PostAsync(uri, content).ConfigureAwait(false))
+                {
+                    responseCode = (long)response.StatusCode;
+                }
+            }
+            catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException || e is InvalidOperationException || e is UriFormatException)
+            {
+                Console.WriteLine("UnityWebRequest: " + e.Message);
+            }
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class UnityWebRequestAsyncOperation : AsyncOperation
+    {
+        readonly Task sending;
+
+        internal UnityWebRequestAsyncOperation(Task sending)
+        {
+            this.sending = sending;
+        }
+
+        public override bool isDone
+        {
+            get { return sending.IsCompleted; }
+        }
+
+        public override float progress
+        {
+            get { return sending.IsCompleted ? 1f : 0f; }
+        }
+    }
+}

@@ -1,0 +1,49 @@
+// Stands in for UnityEngine.SceneManagement: there are no scene files, so loading a scene records
+// and prints its name; the runner's commands then add the objects of the next scene.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.SceneManagement
+{
+    public class SceneManager
+    {
+        // The last scene loaded, and every scene loaded in order.
+        public static string loadedScene;
+        public static List<string> loadedScenes = new List<string>();
+
+        public static void LoadScene(string sceneName)
+        {
+            Record(sceneName);
+        }
+
+        public static AsyncOperation LoadSceneAsync(string sceneName)
+        {
+            Record(sceneName);
+            return new SceneLoadOperation();
+        }
+
+        static void Record(string sceneName)
+        {
+            loadedScene = sceneName;
+            loadedScenes.Add(sceneName);
+            Console.WriteLine("Scene loaded: " + sceneName);
+        }
+    }
+
+    // Loading rises toward 0.9 over three frames; it is done, with progress 1, once scene
+    // activation is allowed (the default).
+    class SceneLoadOperation : AsyncOperation
+    {
+        readonly int startFrame = Engine.frameCount;
+
+        public override float progress
+        {
+            get { return allowSceneActivation ? 1f : Math.Min(0.9f, (Engine.frameCount - startFrame) * 0.3f); }
+        }
+
+        public override bool isDone
+        {
+            get { return allowSceneActivation; }
+        }
+    }
+}
