@@ -30,7 +30,7 @@ namespace UnityEngine.SceneManagement
         }
     }
 
-    // Loading rises toward 0.9 over three frames; it is done, with progress 1, once scene
+    // Loading rises toward 0.9 over four frames; it is done, with progress 1, once scene
     // activation is allowed (the default).
     class SceneLoadOperation : AsyncOperation
     {
@@ -38,7 +38,7 @@ namespace UnityEngine.SceneManagement
 
         public override float progress
         {
-            get { return allowSceneActivation ? 1f : Math.Min(0.9f, (Engine.frameCount - startFrame) * 0.3f); }
+            get { return allowSceneActivation ? 1f : Math.Min(0.9f, (Engine.frameCount - startFrame) * 0.25f); }
         }
 
         public override bool isDone

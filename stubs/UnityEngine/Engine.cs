@@ -62,6 +62,17 @@ namespace UnityEngine
             if (!c.destroyed && c is Behaviour b && b.enabled && c.gameObject.activeInHierarchy) Call(c, "OnEnable");
         }
 
+        /// <summary>Adds a component; the host sets its serialized fields in init, before Awake, as a scene does.</summary>
+        public static Component AddComponent(GameObject g, Type type, Action<Component> init)
+        {
+            var c = (Component)Activator.CreateInstance(type);
+            c.gameObject = g;
+            g.components.Add(c);
+            init?.Invoke(c);
+            if (g.activeInHierarchy) Activate(c);
+            return c;
+        }
+
         internal static void EnabledChanged(Behaviour b, bool enabled)
         {
             if (enabled) Activate(b);

@@ -11,7 +11,18 @@ namespace UnityEngine
     public class Object
     {
         internal bool destroyed;
-        public string name { get; set; } = "";
+        string nameValue = "";
+
+        // A component's name is its GameObject's, as in Unity.
+        public string name
+        {
+            get => this is Component c && c.gameObject != null ? c.gameObject.name : nameValue;
+            set
+            {
+                if (this is Component c && c.gameObject != null) c.gameObject.name = value;
+                else nameValue = value;
+            }
+        }
 
         public static bool operator ==(Object a, Object b)
         {
@@ -43,7 +54,7 @@ namespace UnityEngine
 
     public sealed class GameObject : Object
     {
-        internal readonly List<Component> components = new List<Component>();
+        public readonly List<Component> components = new List<Component>();
         internal bool activeSelfValue = true;
 
         public GameObject() : this("New Game Object") { }
@@ -66,15 +77,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new() => (T)AddComponent(typeof(T));
 
-        public Component AddComponent(Type type)
-        {
-            var c = (Component)Activator.CreateInstance(type);
-            c.gameObject = this;
-            c.name = name;
-            components.Add(c);
-            if (activeInHierarchy) Engine.Activate(c);
-            return c;
-        }
+        public Component AddComponent(Type type) => Engine.AddComponent(this, type, null);
 
         public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
         public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();

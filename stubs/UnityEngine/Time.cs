@@ -14,8 +14,9 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1f;
         public static float deltaTime => frameTime * timeScale;
         public static float fixedDeltaTime => frameTime;
-        public static float time { get; private set; }
-        internal static void Advance() => time += deltaTime;
+        static double elapsed;
+        public static float time => (float)elapsed;
+        internal static void Advance() => elapsed += deltaTime;
     }
 
     public enum KeyCode

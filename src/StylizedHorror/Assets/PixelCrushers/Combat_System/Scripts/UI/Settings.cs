@@ -148,6 +148,7 @@ public class Settings : MonoBehaviour
         else
         {
             PlayerPrefs.SetInt("resolutionIndex", currentResolutionIndex);
+            gameresoulitionIndex = currentResolutionIndex;
         }
         resolutionDropdown.value = currentResolutionIndex;
         resolutionDropdown.RefreshShownValue();

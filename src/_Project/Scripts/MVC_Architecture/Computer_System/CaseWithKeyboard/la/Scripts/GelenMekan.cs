@@ -7,6 +7,7 @@ public class NameChanger : MonoBehaviour
     [Button]
     public void SetName()
     {
+        i = 1;
         foreach (var t in allNames)
         {
             t.transform.name = "SavedObjects" + i;
