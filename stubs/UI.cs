@@ -75,6 +75,11 @@ namespace UnityEngine.UI
         }
     }
 
+    public class ScrollRect : UIBehaviour
+    {
+        public float verticalNormalizedPosition;
+    }
+
     public class InputField : Selectable
     {
         public string text = "";

@@ -39,8 +39,12 @@ namespace UnityEngine
             }
         }
 
-        public static void Report(Exception ex, string where) =>
-            Console.WriteLine($"{ex.GetType().Name}: {ex.Message} ({where})");
+        public static void Report(Exception ex, string where)
+        {
+            var frame = new System.Diagnostics.StackTrace(ex, true).GetFrame(0);
+            string line = frame?.GetFileLineNumber() > 0 ? $" at {System.IO.Path.GetFileName(frame.GetFileName())}:{frame.GetFileLineNumber()}" : "";
+            Console.WriteLine($"{ex.GetType().Name}: {ex.Message} ({where}){line}");
+        }
 
         static MethodInfo FindMethod(Type t, string name, int argc)
         {

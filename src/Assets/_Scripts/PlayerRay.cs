@@ -59,4 +59,39 @@ public partial class PlayerRay : MonoBehaviour
         StartCoroutine(handitemdelayedExit(_changeItem,0.01f));
         StartCoroutine(handitemdelayedAdded(_item, 0.01f));
     }
+
+    // The item's model goes from its group of prefabs to that group's hand position (the ones handitemdelayedExit empties).
+    IEnumerator handitemdelayedAdded(Item _item, float delay)
+    {
+        yield return new WaitForSeconds(delay);
+        Parts[][] itemGroups =
+        {
+            tableItems, caseItems, keyboardItems, mouseItems, monitorItems, chairItems, microphoneItems, gameConsoles,
+            joysticks, upsItems, drinkItems, mousePadItems, webcamItems, airCondiItems, ceilingFanItems, headsetItems,
+            vrHeadsetItems, ventItems, softBoxItems, greenBoxItems, picturesItems, posterItems, displayCardItems, cpuItems,
+            ramItems, mainboardItems, hddItems, tvTableItems, sofaItems, fireplaceItems, tvItems, fridgeItems, wmItems,
+            shelfItems, bathTubItems, bedItems, bedStoolItems, vaseDecorItems, toyItems, lampItems, toiletItems, foodItems,
+            clothItems, miscItems, syringeItems
+        };
+        Transform[] handPositions =
+        {
+            tableHandPos, caseHandPos, keyboardHandPos, mouseHandPos, monitorHandPos, chairHandPos, microphoneHandPos, gameConsoleHand,
+            joystickHand, caseHandPos, drinkHandPos, mousePadHandPos, cameraHandPos, aircondhandpos, ceilingFanHandPos, headsetHandPos,
+            vrHandPos, ventHandPos, softBoxhand, greenBoxhand, picturesHand, posterHandPos, displayCardHandPos, cpuhandPos,
+            ramHandPos, mainboardHandPos, hddHandPos, tvTableHand, sofaTableHand, fireplaceHand, tvHandPos, fridgeHandPos, wmHandPos,
+            shelfHandPos, bathtubHand, bedHandPos, bedstool, vaseDecorHand, toyHand, lampHand, toiletHand, foodHand,
+            clothHand, minerHand, syringeHand
+        };
+        for (int i = 0; i < itemGroups.Length; i++)
+        {
+            foreach (Parts part in itemGroups[i])
+            {
+                if (part.item.itemName == _item.itemName)
+                {
+                    handedItem = Instantiate(part, handPositions[i]);
+                    yield break;
+                }
+            }
+        }
+    }
 }

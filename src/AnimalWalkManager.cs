@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AnimalWalkManager : MonoBehaviour
+{
+    public Transform home1SleepPosition;
+    public Transform[] home1WalkPositions;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AlarmApp : MonoBehaviour
+{
+    public float alarmHour;
+    public bool alarmisOn;
+}

@@ -1,0 +1,8 @@
+public enum BotLevel
+{
+    Low,
+    Mid,
+    Pro,
+    Ultimate,
+    Noob
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Games : MonoBehaviour
+{
+    public string gameName;
+    public float gameGB;
+    public Sprite gameSprite;
+    public GameObject downloading;
+    public GameObject complete;
+}

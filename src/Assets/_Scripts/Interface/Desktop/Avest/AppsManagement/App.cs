@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class App : MonoBehaviour
+{
+    public Button Btn;
+    public GameObject setupisCompleteTxt;
+    public Slider setupSlider;
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Parts : MonoBehaviour
+{
+    public Item item;
+    public bool builded;
+    public float durability;
+    public Camera myCam;
+    public CardboardSaver saveSlot;
+}

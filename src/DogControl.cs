@@ -1,0 +1,10 @@
+public enum DogControl
+{
+    Wait,
+    Follow,
+    Wander,
+    Sleep,
+    Dance,
+    EnterCar,
+    Dead
+}

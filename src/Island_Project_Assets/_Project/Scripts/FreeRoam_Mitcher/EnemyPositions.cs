@@ -1,0 +1,5 @@
+public enum EnemyPositions
+{
+    OutsideCastle,
+    InsideCastle
+}

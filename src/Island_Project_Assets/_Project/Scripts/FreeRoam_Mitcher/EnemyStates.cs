@@ -1,0 +1,5 @@
+public enum EnemyStates
+{
+    Idle,
+    AttackPlayer
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ComputerInfo : MonoBehaviour
+{
+    public string computerInfo;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ToggleAnim : MonoBehaviour
+{
+    public Animator toggleAnim;
+
+    public void ToogleCloseAnim()
+    {
+        toggleAnim.SetBool("on", false);
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ComputerPanel : MonoBehaviour
+{
+    public Table currentTable;
+}
