@@ -101,14 +101,7 @@ public class BillManager : MonoBehaviour
         Bills findBill = bill.GetComponent<Bills>();
 
         findBill.billName = billName;
-        if (PlayerPrefs.GetInt("gameday") < 5)
-        {
-            findBill.billPrice = billprice * 0.5f;
-        }
-        else
-        {
-            findBill.billPrice = billprice;
-        }
+        findBill.billPrice = billprice;
         findBill.dueDate = bilDueDate;
 
         findBill.mySaver = mySaver;

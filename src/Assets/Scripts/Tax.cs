@@ -16,7 +16,7 @@ public class Tax : MonoBehaviour
             saltTaxValue = PlayerPrefs.GetFloat("salttaxvalue");
         }
 
-        if(PlayerPrefs.GetInt("dailycheck")>=1)
+        if(PlayerPrefs.HasKey("dailycheck"))
         {
             taxDayCheck = PlayerPrefs.GetInt("dailycheck"); 
         }

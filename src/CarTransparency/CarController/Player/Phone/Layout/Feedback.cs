@@ -17,7 +17,7 @@ public class Feedback : MonoBehaviour
 
     public bool dailyFeedback = true;
 
-    public const string kGFormBaseURL =
+    public static string kGFormBaseURL =
         "https://docs.google.com/forms/d/e/YOUR_FORM_ID/";
     public const string kGFormEntryID = "entry.YOUR_ENTRY_ID";
     public GameObject feedbackSendedPanel;
