@@ -13,13 +13,13 @@ public class Bargaining : MonoBehaviour
         if (Random.value > 0.65f)
         {
             bargainSituation = true;
-            bargainingPassed.SetActive(false);
-            bargainingFail.SetActive(true);
+            bargainingPassed.SetActive(true);
+            bargainingFail.SetActive(false);
         }
         else
         {
             bargainSituation = false;
-            bargainingPassed.SetActive(true);
+            bargainingPassed.SetActive(false);
             bargainingFail.SetActive(true);
         }
     }

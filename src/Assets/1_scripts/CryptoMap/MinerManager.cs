@@ -41,11 +41,11 @@ public class MinerManager : MonoBehaviour
             float displaymemoriresum = 0;
             if (myCase.displayCard1 != null)
             {
-                displaymemoriresum += myCase.displayCard1.ramGB;
+                displaymemoriresum += myCase.displayCard1.displayCardGB;
             }
             if (myCase.displayCard2 != null)
             {
-                displaymemoriresum += myCase.displayCard2.ramGB;
+                displaymemoriresum += myCase.displayCard2.displayCardGB;
             }
 
 

@@ -50,6 +50,7 @@ public class DealerPanel : MonoBehaviour
         {
             PlayerPrefs.SetFloat("money", (PlayerPrefs.GetFloat("money") + productprice));
             productprice = 0;
+            bargainingPrice = 0;
 
             foreach (var item in allDealerSlots)
             {
