@@ -576,6 +576,7 @@ public class BlenderShowAds : MonoBehaviour
             {
                 PlayerPrefs.SetFloat("bankmoney", PlayerPrefs.GetFloat("bankmoney") + expectedEarnings);
                 tax.AddTaxValue(expectedEarnings);
+                adsRevenues = 0;
                 if (PlayerPrefs.GetString("language") == "english")
                 {
                     MailManager.Instance.GenerateMail("Blender Payment", "Blender has issued a payment order to your bank account. Please check your bank account. Amount paid:" + expectedEarnings + "$");

@@ -42,6 +42,7 @@ public class VideoSavedManager : MonoBehaviour
                     if (!zoutubeSaver.isFull)
                     {
                         zoutubeSaver.Save(item.videoName.text, item.videoHour.text, item.hour);
+                        item.mySaveSlot = zoutubeSaver;
                         break;
                     }
                 }

@@ -19,7 +19,7 @@ public class Bilboardco : MonoBehaviour
         bilboardPage.SetActive(false);
         internetPage.SetActive(false);
 
-        if (PlayerPrefs.GetInt("bilboardCounter") >= 1)
+        if (PlayerPrefs.GetInt("bilboardCounter" + BilboardManager.Instance.bilboards[0].value) >= 1)
         {
             startedCampainBtn.interactable = false;
         }

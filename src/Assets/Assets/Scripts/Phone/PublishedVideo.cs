@@ -16,6 +16,7 @@ public class PublishedVideo : MonoBehaviour
         earningPrice = _earningPrice;
         earningTxt.text = "$" + earningPrice.ToString("F1");
         day = _day;
+        mySaver = mySave;
         dayTxt.text = day.ToString();
     }
     public void UpdateDay()
