@@ -151,7 +151,7 @@ public class MitcherEnemy : MonoBehaviour
                     }
 
                     speed = walkSpeed;
-                    NewRandPosition();
+                    StartCoroutine(NewRandPosition());
                 }
             }
         }

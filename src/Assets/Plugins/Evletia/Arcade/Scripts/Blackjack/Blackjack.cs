@@ -424,7 +424,7 @@ public class Blackjack : MonoBehaviour
 
         standBtn.interactable = true;
         hitButton.interactable = true;
-        if (playerCount == 21)
+        if (playerCount >= 21)
         {
             HitButton();
         }
@@ -921,7 +921,7 @@ public class Blackjack : MonoBehaviour
             }
         }
         
-        if (dealerCount == 21)
+        if (dealerCount == 21 && !endGamePanels.activeSelf)
         {
             EndGame();
         }
