@@ -476,6 +476,7 @@ public class Case : MonoBehaviour
             ram4Duration = PlayerPrefs.GetFloat(transform.name + "ram4Duration");
         }
 
+        OpenCasePanelLoadDurability();
         SetCaseStats();
         SetCaseValue();
     }

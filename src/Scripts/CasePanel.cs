@@ -33,6 +33,24 @@ public class CasePanel : MonoBehaviour
     public Text ram3NameTxt;
     public Text ram4NameTxt;
 
+    // The case the player opens: its parts go into the slots, with their durability.
+    public void OpenCase(Case pcCase)
+    {
+        activeCase = pcCase;
+        mainboard.myItem = pcCase.mainboard;
+        cpu.myItem = pcCase.cpu;
+        displayCard1.myItem = pcCase.displayCard1;
+        displayCard2.myItem = pcCase.displayCard2;
+        ssd1.myItem = pcCase.ssd1;
+        ssd2.myItem = pcCase.ssd2;
+        ram1.myItem = pcCase.ram1;
+        ram2.myItem = pcCase.ram2;
+        ram3.myItem = pcCase.ram3;
+        ram4.myItem = pcCase.ram4;
+        pcCase.OpenCasePanelLoadDurability();
+        SetAllSlots();
+    }
+
     public void CleanSlot()
     {
         foreach(var slot in caseSlots)

@@ -404,6 +404,17 @@ public partial class PlayerRay : MonoBehaviour
         
     }
 
+    // The power button: boots the desk's case once the monitor's setup list is complete.
+    public void StartCase()
+    {
+        Table table = MonitorCanvasObj.Instance.computerPanel.currentTable;
+        if (table._case != null && table._case.GetComponent<Case>().caseReady && table._keyboard != null && table._mouse != null && table._chair != null)
+        {
+            table._case.GetComponent<Case>().caseStart = true;
+            MonitorCanvasObj.Instance.CaseStart(table._case.GetComponent<Case>());
+        }
+    }
+
     public void SaveObjectMaterial()
     {
         _savedRendererCount = 0;

@@ -104,6 +104,7 @@ public class MonitorCanvasObj : MonoBehaviour
         myCase = _case;
         _coroutine = StartCoroutine(CaseStartRoutine(_case));
         globalCaseOpen = true;
+        WorldClimateManager.Instance.currentHouseHotDegree.houseDegree++;
     }
 
     IEnumerator CaseStartRoutine(Case _case)
