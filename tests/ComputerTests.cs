@@ -8,6 +8,8 @@ public class ComputerTests
 
     const string English = "add AudioManager\nadd WarningTipManager\ncall PlayerPrefs.SetString(language, english)\n";
 
+    const string CaseOnDesk = "add Table Desk\nadd Case PC\nadd Parts PC\nset Desk.Table._case PC\n";
+
     // The case panel's five part slots; the other five share one empty slot.
     const string CaseScene = @"add CasePanel
 add Slot Mb
@@ -324,12 +326,8 @@ print Cursor.lockState
     public void AGameInstallsOnTheChosenDiskAtTheInternetSpeed()
     {
         using var r = new Runner();
-        var o = r.Lines(English + @"add InternetManager
+        var o = r.Lines(English + CaseOnDesk + @"add InternetManager
 set InternetManager.currentDownloadSpeed 100
-add Table Desk
-add Case PC
-add Parts PC
-set Desk.Table._case PC
 set PC.Case.ssd1.hddCapacity 60
 set PC.Case.hdd1CurrentCapacity 10
 set PC.Case.ssd2 null
@@ -420,11 +418,7 @@ print ChangeWebSiteTheme.img.color.r
     public void TheAntivirusScansTheChosenDiskAndClearsViruses()
     {
         using var r = new Runner();
-        var o = r.Lines(English + @"call PlayerPrefs.SetInt(totalviruscount, 40)
-add Table Desk
-add Case PC
-add Parts PC
-set Desk.Table._case PC
+        var o = r.Lines(English + CaseOnDesk + @"call PlayerPrefs.SetInt(totalviruscount, 40)
 set PC.Case.hdd1CurrentCapacity 5
 add ComputerPanel
 set ComputerPanel.currentTable Desk
