@@ -290,6 +290,7 @@ public static class Program
             float[] p = text.Trim('(', ')').Split(',').Select(x => float.Parse(x.Trim().TrimEnd('f'))).ToArray();
             return t == typeof(Vector3) ? new Vector3(p[0], p[1], p.Length > 2 ? p[2] : 0) : (object)new Vector2(p[0], p[1]);
         }
+        if (t == typeof(UnityEngine.EventSystems.PointerEventData)) return new UnityEngine.EventSystems.PointerEventData { delta = (Vector2)Parse(text, typeof(Vector2)) };
         object o = Resolve(text);
         if (t == typeof(GameObject) && o is Component c) return c.gameObject;
         if (typeof(Component).IsAssignableFrom(t) && o is GameObject g) return g.components.First(t.IsInstanceOfType);

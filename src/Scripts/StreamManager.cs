@@ -460,15 +460,15 @@ public class StreamManager : MonoBehaviour
             chatPanel.SetActive(true);
 
             // live viewer count
-            if (liveViewerCount >= 1000 && liveViewerCount < 9999)
+            if (liveViewerCount >= 1000 && liveViewerCount <= 9999)
             {
                 liveViewerTxt.text = liveViewerCount.ToString().Substring(0, 1) + "." + liveViewerCount.ToString().Substring(1);
             }
-            else if (liveViewerCount >= 10000 && liveViewerCount < 99999)
+            else if (liveViewerCount >= 10000 && liveViewerCount <= 99999)
             {
                 liveViewerTxt.text = liveViewerCount.ToString().Substring(0, 2) + "." + liveViewerCount.ToString().Substring(2);
             }
-            else if (liveViewerCount >= 100000 && liveViewerCount < 999999)
+            else if (liveViewerCount >= 100000 && liveViewerCount <= 999999)
             {
                 liveViewerTxt.text = liveViewerCount.ToString().Substring(0, 3) + "K";
             }
@@ -489,15 +489,15 @@ public class StreamManager : MonoBehaviour
             BlenderShowAds.Instance.totalFollowers = (int)Mathf.MoveTowards(BlenderShowAds.Instance.totalFollowers, targetFollowers, Time.deltaTime * 100);
 
 
-            if (BlenderShowAds.Instance.totalFollowers >= 1000 && BlenderShowAds.Instance.totalFollowers < 9999)
+            if (BlenderShowAds.Instance.totalFollowers >= 1000 && BlenderShowAds.Instance.totalFollowers <= 9999)
             {
                 totalfollowers.text = BlenderShowAds.Instance.totalFollowers.ToString().Substring(0, 1) + "." + BlenderShowAds.Instance.totalFollowers.ToString().Substring(1);
             }
-            else if (BlenderShowAds.Instance.totalFollowers >= 10000 && BlenderShowAds.Instance.totalFollowers < 99999)
+            else if (BlenderShowAds.Instance.totalFollowers >= 10000 && BlenderShowAds.Instance.totalFollowers <= 99999)
             {
                 totalfollowers.text = BlenderShowAds.Instance.totalFollowers.ToString().Substring(0, 2) + "." + BlenderShowAds.Instance.totalFollowers.ToString().Substring(2);
             }
-            else if (BlenderShowAds.Instance.totalFollowers >= 100000 && BlenderShowAds.Instance.totalFollowers < 999999)
+            else if (BlenderShowAds.Instance.totalFollowers >= 100000 && BlenderShowAds.Instance.totalFollowers <= 999999)
             {
                 totalfollowers.text = BlenderShowAds.Instance.totalFollowers.ToString().Substring(0, 3) + "K";
             }
@@ -512,15 +512,15 @@ public class StreamManager : MonoBehaviour
 
 
 
-            if (BlenderShowAds.Instance.totalSubs >= 1000 && BlenderShowAds.Instance.totalSubs < 9999)
+            if (BlenderShowAds.Instance.totalSubs >= 1000 && BlenderShowAds.Instance.totalSubs <= 9999)
             {
                 subCountTxt.text = BlenderShowAds.Instance.totalSubs.ToString().Substring(0, 1) + "." + BlenderShowAds.Instance.totalSubs.ToString().Substring(1);
             }
-            else if (BlenderShowAds.Instance.totalSubs >= 10000 && BlenderShowAds.Instance.totalSubs < 99999)
+            else if (BlenderShowAds.Instance.totalSubs >= 10000 && BlenderShowAds.Instance.totalSubs <= 99999)
             {
                 subCountTxt.text = BlenderShowAds.Instance.totalSubs.ToString().Substring(0, 2) + "." + BlenderShowAds.Instance.totalSubs.ToString().Substring(2);
             }
-            else if (BlenderShowAds.Instance.totalSubs >= 100000 && BlenderShowAds.Instance.totalSubs < 999999)
+            else if (BlenderShowAds.Instance.totalSubs >= 100000 && BlenderShowAds.Instance.totalSubs <= 999999)
             {
                 subCountTxt.text = BlenderShowAds.Instance.totalSubs.ToString().Substring(0, 3) + "K";
             }
