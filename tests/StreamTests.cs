@@ -431,8 +431,9 @@ frames 1
 print Streams.totalViewers
 print Streams.parentTransform.transform.children
 ");
-        string sorted = "[" + string.Join(", ", Enumerable.Range(0, 50).Reverse().Select(i => $"s{i} (RectTransform)")) + "]";
-        Assert.Equal(new[] { "12250", "70 viewer", sorted, "12850", sorted.Replace("s0 (RectTransform), ", "").Replace("[", "[s0 (RectTransform), ").Replace(", s0 (RectTransform)]", "]") }, o);
+        string Order(IEnumerable<int> rows) => "[" + string.Join(", ", rows.Select(i => $"s{i} (RectTransform)")) + "]";
+        var fromS49ToS1 = Enumerable.Range(1, 49).Reverse();
+        Assert.Equal(new[] { "12250", "70 viewer", Order(fromS49ToS1.Append(0)), "12850", Order(fromS49ToS1.Prepend(0)) }, o);
     }
 
     [Fact]
