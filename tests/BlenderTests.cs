@@ -123,6 +123,7 @@ call BlenderShowAds.ShowAds()
 print WarningTipManager.destTxt.text
 set Ops.enabled false
 set StreamManager.enabled false
+set CommentManager.enabled false
 set Ops.streamisStart true
 set StreamManager.liveViewerCount 100
 set BlenderShowAds.adsValue 3
