@@ -58,6 +58,7 @@ public class WashingMachineManager : MonoBehaviour
                 {
                     slot.durability = 0;
                 }
+                currentWashingMachine.machineWashTimer = 100f;
             }
         }
         else

@@ -59,7 +59,7 @@ public class Slot : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IP
                     ComponentsHoverManager.Instance.hddGbInfo.gameObject.SetActive(true);
                     ComponentsHoverManager.Instance.hddGbInfo.text = myItem.hddCapacity + "GB";
                     ComponentsHoverManager.Instance.hddGbSpeedInfo.gameObject.SetActive(true);
-                    ComponentsHoverManager.Instance.hddGbSpeedInfo.text = myItem.hddCapacity.ToString() + "Mb/s";
+                    ComponentsHoverManager.Instance.hddGbSpeedInfo.text = myItem.hddSpeed.ToString() + "Mb/s";
                 }
                 ComponentsHoverManager.Instance.typeTxt.text= myItem.componentType;
                 ComponentsHoverManager.Instance.durabilitySlider.value = durability;

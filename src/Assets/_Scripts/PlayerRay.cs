@@ -64,6 +64,7 @@ public partial class PlayerRay : MonoBehaviour
     IEnumerator handitemdelayedAdded(Item _item, float delay)
     {
         yield return new WaitForSeconds(delay);
+        handProgressBarObj.SetActive(false);
         Parts[][] itemGroups =
         {
             tableItems, caseItems, keyboardItems, mouseItems, monitorItems, chairItems, microphoneItems, gameConsoles,
@@ -92,6 +93,141 @@ public partial class PlayerRay : MonoBehaviour
                     yield break;
                 }
             }
+        }
+    }
+
+    // The look and the keys: what the camera points at is named under the crosshair with its tips; E uses it or takes it
+    // into the hand, F puts the hand item down where the camera points (shown green while it can go there, red while not).
+    void Update()
+    {
+        bool looking = !playerController.freezed && Physics.Raycast(cam.position, cam.forward, out hit, 3f, hitLayer);
+        ItemInfo info = looking ? hit.collider.GetComponent<ItemInfo>() : null;
+        Door door = info != null ? info.GetComponent<Door>() : null;
+        iteminfoTxt.text = info != null ? info.showedName : string.Empty;
+        crosshair.sprite = info != null ? bigBall : smallBall;
+        useHandInfo.SetActive(info != null);
+        lockedUnlockedPanel.SetActive(door != null);
+        lockedUI.SetActive(door != null && door.isLocked);
+        unlockedUI.SetActive(door != null && !door.isLocked);
+
+        if (buildableItem != handedItem)
+        {
+            buildableItem = handedItem;
+            if (buildableItem != null)
+            {
+                SaveObjectMaterial();
+            }
+        }
+        buildHandInfo.SetActive(buildableItem != null);
+        if (buildableItem != null)
+        {
+            if (looking)
+            {
+                MakeMeshGreen();
+            }
+            else
+            {
+                MakeMeshRed();
+            }
+            if (looking && Input.GetKeyDown(KeyCode.F))
+            {
+                MakeMeshNormalMaterial();
+                Parts placed = Instantiate(handedItem, hit.point, Quaternion.identity);
+                placed.builded = true;
+                placed.durability = inventory.HandSlot.durability;
+                AudioManager.Instance.PlaySound(buildCompletedSfx[UnityEngine.Random.Range(0, buildCompletedSfx.Length)]);
+                HandItemExit(inventory.HandSlot.myItem, 0.01f);
+                inventory.HandSlot.myItem = null;
+                inventory.HandSlot.SetSlot();
+            }
+        }
+
+        if (info != null && Input.GetKeyDown(KeyCode.E))
+        {
+            Use(info, door);
+        }
+    }
+
+    void Use(ItemInfo info, Door door)
+    {
+        Parts part = info.GetComponent<Parts>();
+        Cardboard box = info.GetComponent<Cardboard>();
+        if (info.itemTag == "shower")
+        {
+            StartCoroutine(Shower(part.item));
+        }
+        else if (info.itemTag == "toilet")
+        {
+            StartCoroutine(Toilet());
+        }
+        else if (info.itemTag == "job")
+        {
+            if (jobKing.hourlyWage >= 1)
+            {
+                StartCoroutine(JobIsStart(PlayerStats.Instance.energy >= jobKing.energySpent * (jobKing.jobMaxTime - jobKing.workingHoursStart)));
+            }
+        }
+        else if (door != null)
+        {
+            if (!door.isLocked && door.interactable)
+            {
+                Animator doorAnim = door.GetComponent<Animator>();
+                doorAnim.SetBool("open", !doorAnim.GetBool("open"));
+                if (doorAnim.GetBool("open"))
+                {
+                    door.OpenSfx();
+                }
+                else
+                {
+                    door.CloseSfx();
+                }
+                door.Interact();
+            }
+        }
+        else if (info.GetComponent<Case>() != null && info.GetComponent<Case>().caseStart)
+        {
+            ShutdownCase();
+        }
+        else if (info.GetComponent<Fridge>() != null)
+        {
+            FridgeManager.Instance.ClearFridgeSLots();
+            FridgeManager.Instance.currentFridge = info.GetComponent<Fridge>();
+            FridgeManager.Instance.LoadFridge();
+        }
+        else if (info.GetComponent<WashingMachine>() != null)
+        {
+            WashingMachineManager.Instance.ClearWashingSLots();
+            WashingMachineManager.Instance.currentWashingMachine = info.GetComponent<WashingMachine>();
+            WashingMachineManager.Instance.LoadFridge();
+        }
+        else if (info.GetComponent<Climate>() != null)
+        {
+            ClimateManager.Instance.SetClimate(info.GetComponent<Climate>());
+        }
+        else if (info.GetComponent<Light>() != null)
+        {
+            LightManager.Instance.SetLight(info.GetComponent<Light>());
+        }
+        else if (info.GetComponent<Trash>() != null)
+        {
+            playerController.trashPanel.GenerateTrashObjects(info.GetComponent<Trash>());
+            playerController.trashPanel.currentAnimator.SetBool("open", true);
+        }
+        else if (info.GetComponent<BTCMiner>() != null)
+        {
+            info.GetComponent<BTCMiner>().MinerInteract();
+        }
+        else if ((part != null || box != null) && inventory.HandSlot.myItem == null)
+        {
+            Item taken = box != null ? box.cardboardItem : part.item;
+            inventory.AddItemHandSlot(taken, box != null ? 0 : part.durability);
+            inventory.HandSlot.SetSlot();
+            HandItemAdded(taken);
+            if (box != null)
+            {
+                box.OpenedBox();
+            }
+            Destroy(info.gameObject);
         }
     }
 }

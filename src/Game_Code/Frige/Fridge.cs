@@ -28,7 +28,7 @@ public class Fridge : MonoBehaviour
             && fridgeSlot6 == null && fridgeSlot7 == null && fridgeSlot8 == null && fridgeSlot9 == null;
     }
 
-    // End of the day: the food in the fridge rots like the food outside (FoodAndClothManager).
+    // End of the day: the food in the fridge rots at half the pace of the food outside (FoodAndClothManager).
     public void AddDurabilityAllFoods()
     {
         durationSlot1 = AddDurability(fridgeSlot1, durationSlot1);
@@ -46,7 +46,7 @@ public class Fridge : MonoBehaviour
     {
         if (food != null)
         {
-            duration = duration + Random.Range(20, 40);
+            duration = duration + Random.Range(10, 20);
             if (duration > 100)
             {
                 duration = 100;

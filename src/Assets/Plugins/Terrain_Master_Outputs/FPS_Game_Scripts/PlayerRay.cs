@@ -17,6 +17,7 @@ public partial class PlayerRay : MonoBehaviour
     IEnumerator handitemdelayedExit(Item _item, float delay = 2f)
     {
         yield return new WaitForSeconds(delay);
+        handProgressBarObj.SetActive(false);
         handedItem = null;
         if (tableHandPos.transform.childCount > 0)
         {

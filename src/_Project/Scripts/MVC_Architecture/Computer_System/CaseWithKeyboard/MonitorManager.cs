@@ -103,6 +103,10 @@ public class MonitorCanvasObj : MonoBehaviour
     {
         myCase = _case;
         _coroutine = StartCoroutine(CaseStartRoutine(_case));
+        if (!globalCaseOpen)
+        {
+            WorldClimateManager.Instance.currentHouseHotDegree.houseDegree++;
+        }
         globalCaseOpen = true;
     }
 
