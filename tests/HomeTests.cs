@@ -34,6 +34,7 @@ set Fan.Parts.builded true
 set Fan.FanRotator.ventDegree 3
 add BTCMiner Miner
 add Parts Miner
+add ItemInfo Miner
 set Miner.Parts.builded true
 add MinerManager
 seed 3
@@ -50,8 +51,9 @@ call ClimateManager.OnValueClimateSliderChanged(17)
 call ClimateManager.OnClimate()
 frames 1
 call ClimateManager.CloseClimatePanel()
-call Miner.BTCMiner.MinerInteract()
-frames 1
+look Miner
+key E
+frames 2
 print PlayerStats.heat
 print ClimateManager.degreeTxt.text
 exit HouseNumber House
