@@ -108,7 +108,6 @@ public class MonitorCanvasObj : MonoBehaviour
             WorldClimateManager.Instance.currentHouseHotDegree.houseDegree++;
         }
         globalCaseOpen = true;
-        WorldClimateManager.Instance.currentHouseHotDegree.houseDegree++;
     }
 
     IEnumerator CaseStartRoutine(Case _case)
