@@ -290,6 +290,8 @@ public static class Program
             float[] p = text.Trim('(', ')').Split(',').Select(x => float.Parse(x.Trim().TrimEnd('f'))).ToArray();
             return t == typeof(Vector3) ? new Vector3(p[0], p[1], p.Length > 2 ? p[2] : 0) : (object)new Vector2(p[0], p[1]);
         }
+        // A listener wired in the scene (e.g. a UnityEvent's): PATH.Method
+        if (typeof(Delegate).IsAssignableFrom(t)) return Delegate.CreateDelegate(t, Resolve(text.Substring(0, text.LastIndexOf('.'))), text.Substring(text.LastIndexOf('.') + 1));
         object o = Resolve(text);
         if (t == typeof(GameObject) && o is Component c) return c.gameObject;
         if (typeof(Component).IsAssignableFrom(t) && o is GameObject g) return g.components.First(t.IsInstanceOfType);

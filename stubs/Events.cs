@@ -9,6 +9,7 @@ namespace UnityEngine.Events
     {
     }
 
+    [System.Serializable]
     public class UnityEvent : UnityEventBase
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();

@@ -22,7 +22,7 @@ public class CameraShake : MonoBehaviour
         yPos = shakeAmount;
         while (Mathf.Abs(yPos) > 0.01f)
         {
-            yPos = Mathf.Abs(yPos) - minesValue * Time.deltaTime;
+            yPos = Mathf.MoveTowards(Mathf.Abs(yPos), 0, minesValue * Time.deltaTime);
 
             if (flip) yPos *= -1;
 
