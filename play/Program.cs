@@ -37,6 +37,7 @@ public static class Program
             }
             Engine.FlushDestroyed();
         }
+        UnityEngine.Networking.UnityWebRequest.WaitForSent(TimeSpan.FromSeconds(10));
         PlayerPrefs.Save();
         return 0;
     }

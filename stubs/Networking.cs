@@ -1,6 +1,7 @@
 // Stands in for UnityEngine.Networking: UnityWebRequest really sends its HTTP POST (the form's
 // fields, url-encoded) with System.Net.Http; the operation is done when the response arrives.
 using System;
+using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -21,10 +22,17 @@ namespace UnityEngine.Networking
             return new UnityWebRequest { uri = uri, form = formData };
         }
 
+        static readonly List<Task> sending = new List<Task>();
+
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
-            return new UnityWebRequestAsyncOperation(Send());
+            Task send = Send();
+            sending.Add(send);
+            return new UnityWebRequestAsyncOperation(send);
         }
+
+        /// <summary>The host waits for the requests still on their way before it ends (frames here take no real time).</summary>
+        public static void WaitForSent(TimeSpan timeout) => Task.WaitAll(sending.ToArray(), timeout);
 
         async Task Send()
         {
