@@ -59,7 +59,7 @@ public static class Program
             case "hold": Input.Hold(ParseKey(a[0])); break;
             case "release": Input.Release(ParseKey(a[0])); break;
             case "mouse": Input.Click(int.Parse(a[0])); break;
-            case "axis": Input.axes[a[0]] = float.Parse(a[1]); break;
+            case "axis": Input.axes[rest.Substring(0, rest.LastIndexOf(' ')).Trim()] = float.Parse(a[a.Length - 1]); break; // a name may have spaces: Mouse X
             case "look": Physics.lookTarget = rest == "none" ? null : ColliderOf(Resolve(rest)); break;
             case "enter": Message(a[0], "OnTriggerEnter", ColliderOf(Resolve(a[1]))); break;
             case "exit": Message(a[0], "OnTriggerExit", ColliderOf(Resolve(a[1]))); break;

@@ -3,6 +3,5 @@ public enum BotLevel
     Low,
     Mid,
     Pro,
-    Ultimate,
-    Noob
+    Ultimate
 }

@@ -155,7 +155,7 @@ public class CsPlayerMovement : MonoBehaviour
 
         if (health > 0)
         {
-            if (botLevel == BotLevel.Noob)
+            if (botLevel == BotLevel.Low)
             {
                 if (UnityEngine.Random.value > 0.9f && distance < 10)
                 {

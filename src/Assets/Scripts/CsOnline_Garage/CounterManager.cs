@@ -58,6 +58,7 @@ public class CounterManager : MonoBehaviour
            ctBot2.myAgent.Warp(ctSpawn[1].position);
            ctBot3.myAgent.Warp(ctSpawn[2].position);
            ctBot4.myAgent.Warp(ctSpawn[3].position);
+           ctBot5.gameObject.SetActive(false);
 
        }
        else
@@ -84,6 +85,7 @@ public class CounterManager : MonoBehaviour
            tBot2.myAgent.Warp(tSpawn[1].position);
            tBot3.myAgent.Warp(tSpawn[2].position);
            tBot4.myAgent.Warp(tSpawn[3].position);
+           tBot5.gameObject.SetActive(false);
 
        }
        else
@@ -197,7 +199,7 @@ public class CounterManager : MonoBehaviour
             csPlayer.roundMinute = 2;
             csPlayer.roundSecond = 60;
 
-            if (csPlayer.health >= 0)
+            if (csPlayer.health >= 1)
             {
                 csPlayer.money += 500;
 
