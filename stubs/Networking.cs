@@ -10,19 +10,15 @@ namespace UnityEngine.Networking
     public class UnityWebRequest : IDisposable
     {
         static readonly HttpClient client = new HttpClient();
+        static readonly List<Task> sending = new List<Task>();
 
         string uri;
         WWWForm form;
-
-        // The HTTP status of the response (0 until it arrives, or if sending failed).
-        public long responseCode { get; private set; }
 
         public static UnityWebRequest Post(string uri, WWWForm formData)
         {
             return new UnityWebRequest { uri = uri, form = formData };
         }
-
-        static readonly List<Task> sending = new List<Task>();
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
@@ -39,9 +35,8 @@ namespace UnityEngine.Networking
             try
             {
                 using (FormUrlEncodedContent content = new FormUrlEncodedContent(form.fields))
-                using (HttpResponseMessage response = await client.PostAsync(uri, content).ConfigureAwait(false))
+                using (await client.PostAsync(uri, content).ConfigureAwait(false))
                 {
-                    responseCode = (long)response.StatusCode;
                 }
             }
             catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException || e is InvalidOperationException || e is UriFormatException)

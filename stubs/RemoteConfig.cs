@@ -3,7 +3,6 @@
 // working folder); a missing file gives an empty config.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Text.Json;
 
@@ -22,46 +21,14 @@ namespace Unity.RemoteConfig
             this.values = values;
         }
 
-        public bool GetBool(string key, bool defaultValue = false)
-        {
-            if (values.TryGetValue(key, out JsonElement v))
-            {
-                if (v.ValueKind == JsonValueKind.True || v.ValueKind == JsonValueKind.False)
-                {
-                    return v.GetBoolean();
-                }
-                if (v.ValueKind == JsonValueKind.String && bool.TryParse(v.GetString(), out bool b))
-                {
-                    return b;
-                }
-            }
-            return defaultValue;
-        }
+        public bool GetBool(string key, bool defaultValue = false) =>
+            values.TryGetValue(key, out JsonElement v) && (v.ValueKind == JsonValueKind.True || v.ValueKind == JsonValueKind.False) ? v.GetBoolean() : defaultValue;
 
-        public float GetFloat(string key, float defaultValue = 0)
-        {
-            if (values.TryGetValue(key, out JsonElement v))
-            {
-                if (v.ValueKind == JsonValueKind.Number)
-                {
-                    return v.GetSingle();
-                }
-                if (v.ValueKind == JsonValueKind.String && float.TryParse(v.GetString(), NumberStyles.Float, CultureInfo.InvariantCulture, out float f))
-                {
-                    return f;
-                }
-            }
-            return defaultValue;
-        }
+        public float GetFloat(string key, float defaultValue = 0) =>
+            values.TryGetValue(key, out JsonElement v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : defaultValue;
 
-        public string GetString(string key, string defaultValue = "")
-        {
-            if (values.TryGetValue(key, out JsonElement v) && v.ValueKind == JsonValueKind.String)
-            {
-                return v.GetString();
-            }
-            return defaultValue;
-        }
+        public string GetString(string key, string defaultValue = "") =>
+            values.TryGetValue(key, out JsonElement v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
     }
 
     public static class ConfigManager

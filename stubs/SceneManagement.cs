@@ -1,15 +1,13 @@
 // Stands in for UnityEngine.SceneManagement: there are no scene files, so loading a scene records
 // and prints its name; the runner's commands then add the objects of the next scene.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine.SceneManagement
 {
     public class SceneManager
     {
-        // The last scene loaded, and every scene loaded in order.
+        // The last scene loaded.
         public static string loadedScene;
-        public static List<string> loadedScenes = new List<string>();
 
         public static void LoadScene(string sceneName)
         {
@@ -25,7 +23,6 @@ namespace UnityEngine.SceneManagement
         static void Record(string sceneName)
         {
             loadedScene = sceneName;
-            loadedScenes.Add(sceneName);
             Console.WriteLine("Scene loaded: " + sceneName);
         }
     }

@@ -22,20 +22,17 @@ namespace UnityEngine
         public static bool quit;
 
         /// <summary>Calls the named engine callback on a component if its script declares it; an exception is printed, as in Unity.</summary>
-        public static object Call(Component c, string method, params object[] args)
+        public static void Call(Component c, string method, params object[] args)
         {
             MethodInfo m = FindMethod(c.GetType(), method, args.Length);
-            if (m == null) return null;
+            if (m == null) return;
             try
             {
-                object r = m.Invoke(c, args);
-                if (r is IEnumerator e && c is MonoBehaviour mb) mb.StartCoroutine(e);
-                return r;
+                if (m.Invoke(c, args) is IEnumerator e && c is MonoBehaviour mb) mb.StartCoroutine(e);
             }
             catch (TargetInvocationException ex)
             {
                 Report(ex.InnerException, c.GetType().Name + "." + method);
-                return null;
             }
         }
 
@@ -146,8 +143,6 @@ namespace UnityEngine
 
         internal static void CancelInvoke(MonoBehaviour owner, string method) =>
             invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
-
-        public static bool IsInvoking(MonoBehaviour owner, string method) => invokes.Any(i => i.owner == owner && i.method == method);
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {

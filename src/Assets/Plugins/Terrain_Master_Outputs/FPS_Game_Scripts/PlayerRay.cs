@@ -409,10 +409,11 @@ public partial class PlayerRay : MonoBehaviour
     public void StartCase()
     {
         Table table = MonitorCanvasObj.Instance.computerPanel.currentTable;
-        if (table._case != null && table._case.GetComponent<Case>().caseReady && table._keyboard != null && table._mouse != null && table._chair != null)
+        Case pcCase = table._case != null ? table._case.GetComponent<Case>() : null;
+        if (pcCase != null && pcCase.caseReady && table._keyboard != null && table._mouse != null && table._chair != null)
         {
-            table._case.GetComponent<Case>().caseStart = true;
-            MonitorCanvasObj.Instance.CaseStart(table._case.GetComponent<Case>());
+            pcCase.caseStart = true;
+            MonitorCanvasObj.Instance.CaseStart(pcCase);
         }
     }
 
