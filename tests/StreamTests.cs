@@ -212,6 +212,7 @@ print StreamManager.startStreamtoday
         using var r = new Runner();
         var o = r.Lines(Studio + @"fill ChatManager.subIcons 1
 set BlenderShowAds.totalFollowers 15
+seed 1
 call Ops.StartStream()
 set ChatManager.inputField.text hello chat
 key Return
