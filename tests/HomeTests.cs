@@ -134,8 +134,13 @@ set JobKing.hourlyWage 10
 set JobKing.workingHoursStart 9
 set JobKing.jobMaxTime 17
 set JobKing.energySpent 4
-set TimeManager.time 9
+set TimeManager.time 22
 call PlayerPrefs.SetString(language, english)
+look Office
+key E
+wait 3.1
+print TimeManager.time
+set TimeManager.time 9
 look Bathtub
 frames 1
 print PlayerRay.iteminfoTxt.text
@@ -154,18 +159,22 @@ print TimeManager.time
 call PlayerPrefs.GetFloat(money)
 print CharacterInfo.characterInfoTxt.text
 print PlayerController.freezed
+key E
+wait 3.1
+print TimeManager.time
 ");
-        Assert.Equal("Bathtub", o[0]);
-        Assert.Equal(new[] { "100", "25" }, o[1..3]);
-        Assert.InRange(float.Parse(o[3]), 0, 50);
-        Assert.Equal(new[] { "17", "40", "I'll get paid less because my energy is low", "False" }, o[4..]);
+        Assert.Equal(new[] { "22", "Bathtub" }, o[0..2]);
+        Assert.Equal(new[] { "100", "25" }, o[2..4]);
+        Assert.InRange(float.Parse(o[4]), 0, 50);
+        Assert.Equal(new[] { "17", "40", "I'll get paid less because my energy is low", "False", "17" }, o[5..]);
     }
 
     [Fact]
     public void AnItemIsTakenIntoTheHandAndPutDownWhereThePlayerLooks()
     {
         using var r = new Runner();
-        var o = r.Lines(Player + @"add Slot Hand
+        var o = r.Lines(Player + Pages + @"add SaveManager
+add Slot Hand
 set Hand.Slot.myItem null
 set Inventory.HandSlot Hand
 fill PlayerRay.lampItems 1 Parts
@@ -192,6 +201,205 @@ print lampItems0(Clone)(Clone).Parts.durability
 print lampItems0(Clone)(Clone).transform.position
 ");
         Assert.Equal(new[] { "lamp", "1", "True", "null", "0", "True", "7", "(1.00, 0.00, 2.00)" }, o);
+    }
+
+    [Fact]
+    public void EUsesThePcsMonitorToSitAtItAndEscapeLeaves()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Player + Pages + @"add MonitorCanvasObj
+add Table Desk
+add Case PC
+add Parts PC
+set Desk.Table._case PC
+add Monitor Screen
+add ItemInfo Screen
+set Screen.Monitor._table Desk
+set Screen.Monitor.enterCamPos.position (0, 1.2, 0.5)
+add DogManager
+add CursorManager
+call CursorManager.counterStrike.SetActive(false)
+call CursorManager.mitcherGame.SetActive(false)
+call CursorManager.talkingPanel.SetActive(false)
+call CursorManager.climateSettingsPanel.SetActive(false)
+call CursorManager.miningCodePanel.SetActive(false)
+call PlayerController.dogControlObj.SetActive(false)
+call PlayerController.fridgePanels.SetActive(false)
+call PlayerController.washingMachine.SetActive(false)
+call PlayerController.inventoryObj.SetActive(false)
+call DogManager.openDogInfoPanel.SetActive(false)
+add SendHackManager
+set SendHackManager.avest.totalvirusCount 10
+call SendHackManager.hackScreen.SetActive(false)
+look Screen
+key E
+frames 1
+print ComputerCamera.zoomOn
+set PC.Case.caseStart true
+key E
+frames 1
+print ComputerCamera.zoomOn
+print Cursor.lockState
+print PlayerRay.computerCameraObj.position
+print PlayerRay.playerMainCamera.activeSelf
+set SendHackManager.targetHackTimer 2
+wait 2.1
+print SendHackManager.hackScreen.activeSelf
+key Escape
+frames 1
+print ComputerCamera.zoomOn
+print Cursor.lockState
+print PlayerRay.playerMainCamera.activeSelf
+print PlayerController.freezed
+");
+        Assert.Equal(new[] { "False", "True", "None", "(0.00, 1.20, 0.50)", "False", "True", "False", "Locked", "True", "False" }, o[^10..]);
+    }
+
+    [Fact]
+    public void ECasesThatAreOffOpenTheCasePanelWithTheirParts()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Player + @"add Case PC
+add Parts PC
+add ItemInfo PC
+add CasePanel
+add AllGameObjets
+fill AllGameObjets.allItems 1
+set AllGameObjets.allItems[0].itemName ryzen5
+add Slot Cpu
+set Cpu.Slot.myItem null
+set CasePanel.cpu Cpu
+set AllGameObjets.cpuSlot Cpu
+set PC.Case.cpu AllGameObjets.allItems[0]
+set PC.Case.cpuDuration 42
+call PlayerRay.casePanelObj.SetActive(false)
+look PC
+key E
+frames 1
+print PlayerRay.casePanelObj.activeSelf
+print Cpu.Slot.myItem.itemName
+print Cpu.Slot.durability
+");
+        Assert.Equal(new[] { "True", "ryzen5", "42" }, o);
+    }
+
+    [Fact]
+    public void TheLeftMouseButtonEatsTheFoodInTheHand()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Player + @"add InfoManager
+add Slot Hand
+set Hand.Slot.myItem null
+set Inventory.HandSlot Hand
+fill PlayerRay.foodItems 1 Parts
+set PlayerRay.foodItems[0].item.itemName pizza
+set PlayerRay.foodItems[0].item.isFood true
+set PlayerRay.foodItems[0].item.food 30
+set PlayerRay.foodItems[0].item.calories 800
+set PlayerRay.foodItems[0].item.happiness 5
+set PlayerStats.hunger 20
+set PlayerStats.happiness 50
+mouse 0
+frames 1
+print PlayerStats.hunger
+call Inventory.AddItemHandSlot(PlayerRay.foodItems[0].item, 1)
+call PlayerRay.HandItemAdded(PlayerRay.foodItems[0].item, 0.5)
+wait 0.6
+print PlayerRay.foodInfo.activeSelf
+mouse 0
+frames 2
+print PlayerStats.hunger
+print PlayerStats.dailyCalories
+print PlayerStats.happiness
+print Hand.Slot.myItem
+print PlayerRay.foodHand.childCount
+");
+        Assert.Equal(new[] { "20", "True", "50", "800", "55", "null", "0" }, o);
+    }
+
+    // A fridge prefab, the hand slot and two free save slots.
+    const string Placing = Player + Pages + @"add SaveManager
+fill SaveManager.saveSlots 2 ItemSaver
+set saveSlots0.ItemSaver.savedItem null
+set saveSlots1.ItemSaver.savedItem null
+set saveSlots1.ItemSaver.savedNumber 1
+add Slot Hand
+set Hand.Slot.myItem null
+set Inventory.HandSlot Hand
+add FridgeManager
+fill PlayerRay.fridgeItems 1 Parts
+set PlayerRay.fridgeItems[0].item.itemName fridge
+set PlayerRay.fridgeItems[0].saveSlot null
+add ItemInfo fridgeItems0
+";
+
+    [Fact]
+    public void HoldingEOnAPlacedThingTakesItBackIntoTheHand()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Placing + @"add Parts Cooler
+add Fridge Cooler
+add ItemInfo Cooler
+set Cooler.Parts.item PlayerRay.fridgeItems[0].item
+set Cooler.Parts.builded true
+set Cooler.Parts.durability 9
+look Cooler
+hold E
+frames 30
+release E
+frames 1
+print Hand.Slot.myItem
+hold E
+frames 30
+print PlayerRay.takeItemProgress.activeSelf
+print PlayerRay.takeItemLoadingImage.fillAmount
+frames 31
+release E
+frames 1
+print Hand.Slot.myItem.itemName
+print Hand.Slot.durability
+print PlayerRay.takeItemProgress.activeSelf
+");
+        Assert.Equal(new[] { "null", "True" }, o[^6..^4]);
+        Assert.StartsWith("0.5", o[^4]);
+        Assert.Equal(new[] { "fridge", "9", "False" }, o[^3..]);
+    }
+
+    [Fact]
+    public void APlacedItemIsTurnedWithRKeptInASaveSlotAndLoadedBack()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Placing + @"add BoxCollider Floor
+set Floor.transform.position (1, 0, 2)
+call Inventory.AddItemHandSlot(PlayerRay.fridgeItems[0].item, 6)
+call PlayerRay.HandItemAdded(PlayerRay.fridgeItems[0].item, 0.5)
+wait 0.6
+print PlayerRay.rotateInfo.activeSelf
+look Floor
+key R
+frames 1
+key R
+frames 1
+key F
+frames 2
+call saveSlots0.ItemSaver.Save()
+call saveSlots1.ItemSaver.Save()
+");
+        Assert.Equal("True", o[^1]);
+        o = r.Lines(Placing + @"call saveSlots0.ItemSaver.Load()
+call saveSlots1.ItemSaver.Load()
+print saveSlots0.ItemSaver.savedItem.transform.position
+print saveSlots0.ItemSaver.savedItem.transform.eulerAngles
+print saveSlots0.ItemSaver.savedItem.durability
+print saveSlots1.ItemSaver.savedItem
+look fridgeItems0(Clone)
+hold E
+frames 61
+release E
+call saveSlots0.ItemSaver.Save()
+");
+        Assert.Equal(new[] { "(1.00, 0.00, 2.00)", "(0.00, 90.00, 0.00)", "6", "null" }, o[^4..]);
+        Assert.Contains("0saveditemname\ts\tnoitem\n", File.ReadAllText(r.Prefs));
     }
 
     // Items: a CPU (AM4), a motherboard (LGA1200), an apple.

@@ -22,19 +22,33 @@ public class ItemSaver : MonoBehaviour
         }
     }
 
-    // "noitem": the item had been taken away (destroyed) when the game was saved.
+    // A placed item takes a free slot (PlayerRay); a slot whose item is gone saves "noitem". Loading puts the saved item
+    // back, from its prefab unless the scene holds it; a scene item that was taken away or replaced is removed.
     public void Load()
     {
         string savedName = PlayerPrefs.GetString(savedNumber + "saveditemname");
-        if (savedName == "noitem")
+        if (savedItem != null && !string.IsNullOrEmpty(savedName) && savedItem.item.itemName != savedName)
         {
             Destroy(savedItem.gameObject);
+            savedItem = null;
         }
-        else if (!string.IsNullOrEmpty(savedName))
+        if (!string.IsNullOrEmpty(savedName) && savedName != "noitem")
         {
+            if (savedItem == null)
+            {
+                savedItem = Instantiate(SaveManager.Instance.playerRay.ItemPrefab(savedName));
+                savedItem.builded = true;
+                savedItem.saveSlot = this;
+            }
             savedItem.transform.position = new Vector3(PlayerPrefs.GetFloat(savedNumber + "saveditemposx"), PlayerPrefs.GetFloat(savedNumber + "saveditemposy"), PlayerPrefs.GetFloat(savedNumber + "saveditemposz"));
             savedItem.transform.eulerAngles = new Vector3(0, PlayerPrefs.GetFloat(savedNumber + "saveditemrot"), 0);
             savedItem.durability = PlayerPrefs.GetFloat(savedNumber + "saveditemdurability");
         }
+    }
+
+    public void DeletedObject()
+    {
+        PlayerPrefs.SetString(savedNumber + "saveditemname", "noitem");
+        savedItem = null;
     }
 }

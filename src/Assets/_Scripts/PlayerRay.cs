@@ -65,15 +65,7 @@ public partial class PlayerRay : MonoBehaviour
     {
         yield return new WaitForSeconds(delay);
         handProgressBarObj.SetActive(false);
-        Parts[][] itemGroups =
-        {
-            tableItems, caseItems, keyboardItems, mouseItems, monitorItems, chairItems, microphoneItems, gameConsoles,
-            joysticks, upsItems, drinkItems, mousePadItems, webcamItems, airCondiItems, ceilingFanItems, headsetItems,
-            vrHeadsetItems, ventItems, softBoxItems, greenBoxItems, picturesItems, posterItems, displayCardItems, cpuItems,
-            ramItems, mainboardItems, hddItems, tvTableItems, sofaItems, fireplaceItems, tvItems, fridgeItems, wmItems,
-            shelfItems, bathTubItems, bedItems, bedStoolItems, vaseDecorItems, toyItems, lampItems, toiletItems, foodItems,
-            clothItems, miscItems, syringeItems
-        };
+        Parts[][] itemGroups = ItemGroups();
         Transform[] handPositions =
         {
             tableHandPos, caseHandPos, keyboardHandPos, mouseHandPos, monitorHandPos, chairHandPos, microphoneHandPos, gameConsoleHand,
@@ -96,10 +88,47 @@ public partial class PlayerRay : MonoBehaviour
         }
     }
 
+    Parts[][] ItemGroups()
+    {
+        return new[]
+        {
+            tableItems, caseItems, keyboardItems, mouseItems, monitorItems, chairItems, microphoneItems, gameConsoles,
+            joysticks, upsItems, drinkItems, mousePadItems, webcamItems, airCondiItems, ceilingFanItems, headsetItems,
+            vrHeadsetItems, ventItems, softBoxItems, greenBoxItems, picturesItems, posterItems, displayCardItems, cpuItems,
+            ramItems, mainboardItems, hddItems, tvTableItems, sofaItems, fireplaceItems, tvItems, fridgeItems, wmItems,
+            shelfItems, bathTubItems, bedItems, bedStoolItems, vaseDecorItems, toyItems, lampItems, toiletItems, foodItems,
+            clothItems, miscItems, syringeItems
+        };
+    }
+
+    // The prefab of the item of that name, which a save slot puts back.
+    public Parts ItemPrefab(string itemName)
+    {
+        foreach (Parts[] group in ItemGroups())
+        {
+            foreach (Parts part in group)
+            {
+                if (part.item.itemName == itemName)
+                {
+                    return part;
+                }
+            }
+        }
+        return null;
+    }
+
     // The look and the keys: what the camera points at is named under the crosshair with its tips; E uses it or takes it
-    // into the hand, F puts the hand item down where the camera points (shown green while it can go there, red while not).
+    // into the hand (holding E takes a placed thing back), F puts the hand item down where the camera points (shown green
+    // while it can go there, red while not) turned by R, the left mouse button eats the food in the hand; Escape leaves the PC.
     void Update()
     {
+        if (computerCamera.zoomOn && Input.GetKeyDown(KeyCode.Escape))
+        {
+            computerCamera.zoomOn = false;
+            computerCameraObj.gameObject.SetActive(false);
+            playerMainCamera.SetActive(true);
+            playerController.freezed = false;
+        }
         bool looking = !playerController.freezed && Physics.Raycast(cam.position, cam.forward, out hit, 3f, hitLayer);
         ItemInfo info = looking ? hit.collider.GetComponent<ItemInfo>() : null;
         Door door = info != null ? info.GetComponent<Door>() : null;
@@ -119,8 +148,13 @@ public partial class PlayerRay : MonoBehaviour
             }
         }
         buildHandInfo.SetActive(buildableItem != null);
+        rotateInfo.SetActive(buildableItem != null);
         if (buildableItem != null)
         {
+            if (Input.GetKeyDown(KeyCode.R))
+            {
+                quaterionY += 45f;
+            }
             if (looking)
             {
                 MakeMeshGreen();
@@ -132,9 +166,18 @@ public partial class PlayerRay : MonoBehaviour
             if (looking && Input.GetKeyDown(KeyCode.F))
             {
                 MakeMeshNormalMaterial();
-                Parts placed = Instantiate(handedItem, hit.point, Quaternion.identity);
-                placed.builded = true;
-                placed.durability = inventory.HandSlot.durability;
+                _MyPartsSaveItem = Instantiate(handedItem, hit.point, Quaternion.Euler(0, quaterionY, 0));
+                _MyPartsSaveItem.builded = true;
+                _MyPartsSaveItem.durability = inventory.HandSlot.durability;
+                foreach (ItemSaver saveSlot in SaveManager.Instance.saveSlots)
+                {
+                    if (saveSlot.savedItem == null)
+                    {
+                        saveSlot.savedItem = _MyPartsSaveItem;
+                        _MyPartsSaveItem.saveSlot = saveSlot;
+                        break;
+                    }
+                }
                 AudioManager.Instance.PlaySound(buildCompletedSfx[UnityEngine.Random.Range(0, buildCompletedSfx.Length)]);
                 HandItemExit(inventory.HandSlot.myItem, 0.01f);
                 inventory.HandSlot.myItem = null;
@@ -142,16 +185,52 @@ public partial class PlayerRay : MonoBehaviour
             }
         }
 
+        Item handItem = inventory.HandSlot.myItem;
+        foodInfo.SetActive(handItem != null && handItem.isFood);
+        if (handItem != null && handItem.isFood && Input.GetMouseButtonDown(0))
+        {
+            PlayerStats.Instance.hunger += handItem.food;
+            PlayerStats.Instance.dailyCalories += handItem.calories;
+            PlayerStats.Instance.happiness += handItem.happiness;
+            InfoManager.Instance.SetInfo("hunger", handItem.food);
+            HandItemExit(handItem, 0.01f);
+            inventory.HandSlot.myItem = null;
+            inventory.HandSlot.SetSlot();
+        }
+
         if (info != null && Input.GetKeyDown(KeyCode.E))
         {
             Use(info, door);
         }
+
+        Parts placed = info != null ? info.GetComponent<Parts>() : null;
+        if (placed != null && placed.builded && inventory.HandSlot.myItem == null && Input.GetKey(KeyCode.E))
+        {
+            if (potantialTakeableItemName != placed.item.itemName)
+            {
+                potantialTakeableItemName = placed.item.itemName;
+                _takeItemTimer = 0;
+            }
+            _takeItemTimer += Time.deltaTime;
+            takeItemLoadingImage.fillAmount = _takeItemTimer;
+            if (_takeItemTimer >= 1f)
+            {
+                TakeItem(info, placed, null);
+                _takeItemTimer = 0;
+            }
+        }
+        else
+        {
+            _takeItemTimer = 0;
+        }
+        takeItemProgress.SetActive(_takeItemTimer > 0);
     }
 
     void Use(ItemInfo info, Door door)
     {
         Parts part = info.GetComponent<Parts>();
         Cardboard box = info.GetComponent<Cardboard>();
+        Monitor monitor = info.GetComponent<Monitor>();
         if (info.itemTag == "shower")
         {
             StartCoroutine(Shower(part.item));
@@ -162,7 +241,7 @@ public partial class PlayerRay : MonoBehaviour
         }
         else if (info.itemTag == "job")
         {
-            if (jobKing.hourlyWage >= 1)
+            if (jobKing.hourlyWage >= 1 && (int)TimeManager.Instance.time == jobKing.workingHoursStart)
             {
                 StartCoroutine(JobIsStart(PlayerStats.Instance.energy >= jobKing.energySpent * (jobKing.jobMaxTime - jobKing.workingHoursStart)));
             }
@@ -184,9 +263,24 @@ public partial class PlayerRay : MonoBehaviour
                 door.Interact();
             }
         }
+        else if (monitor != null && monitor._table != null && monitor._table._case != null && monitor._table._case.GetComponent<Case>().caseStart)
+        {
+            _currentActiveMonitor = monitor;
+            computerCameraObj.position = monitor.enterCamPos.position;
+            computerCameraObj.rotation = monitor.enterCamPos.rotation;
+            computerCameraObj.gameObject.SetActive(true);
+            playerMainCamera.SetActive(false);
+            playerController.freezed = true;
+            computerCamera.zoomOn = true;
+        }
         else if (info.GetComponent<Case>() != null && info.GetComponent<Case>().caseStart)
         {
             ShutdownCase();
+        }
+        else if (info.GetComponent<Case>() != null)
+        {
+            casePanelObj.SetActive(true);
+            casePanel.OpenCase(info.GetComponent<Case>());
         }
         else if (info.GetComponent<Fridge>() != null)
         {
@@ -219,15 +313,20 @@ public partial class PlayerRay : MonoBehaviour
         }
         else if ((part != null || box != null) && inventory.HandSlot.myItem == null)
         {
-            Item taken = box != null ? box.cardboardItem : part.item;
-            inventory.AddItemHandSlot(taken, box != null ? 0 : part.durability);
-            inventory.HandSlot.SetSlot();
-            HandItemAdded(taken);
-            if (box != null)
-            {
-                box.OpenedBox();
-            }
-            Destroy(info.gameObject);
+            TakeItem(info, part, box);
         }
+    }
+
+    void TakeItem(ItemInfo info, Parts part, Cardboard box)
+    {
+        Item taken = box != null ? box.cardboardItem : part.item;
+        inventory.AddItemHandSlot(taken, box != null ? 0 : part.durability);
+        inventory.HandSlot.SetSlot();
+        HandItemAdded(taken);
+        if (box != null)
+        {
+            box.OpenedBox();
+        }
+        Destroy(info.gameObject);
     }
 }

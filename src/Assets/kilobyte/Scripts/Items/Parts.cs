@@ -6,5 +6,5 @@ public class Parts : MonoBehaviour
     public bool builded;
     public float durability;
     public Camera myCam;
-    public CardboardSaver saveSlot;
+    public ItemSaver saveSlot;
 }
