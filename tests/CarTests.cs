@@ -163,4 +163,20 @@ fill Trunk.CarTrunk.trunkItems 2
         var o = r.Lines(Trunk + "set Trunk.CarTrunk.trunkItems[0] AllGameObjets.allItems[0]\ncall Trunk.CarTrunk.LoadCarTrunk()\nprint Trunk.CarTrunk.trunkItems[0]\nprint Trunk.CarTrunk.trunkItems[1].itemName\n");
         Assert.Equal(new[] { "null", "Chair" }, o);
     }
+
+    [Fact]
+    public void TheMouseTurnsTheCarViewOnlyWhileThePlayerSitsInTheCar()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Scene + @"wait 3
+axis Mouse X 3
+axis Mouse Y 1
+frames 6
+print EnterCarCamera.rotateMoveCamera.transform.localEulerAngles
+call EnterCarCamera.ExitCarMethod()
+frames 6
+print EnterCarCamera.rotateMoveCamera.transform.localEulerAngles
+");
+        Assert.Equal(new[] { "(350.00, 30.00, 0.00)", "(350.00, 30.00, 0.00)" }, o);
+    }
 }

@@ -578,4 +578,47 @@ print Ram.ComputerInfo.computerInfo
 ");
         Assert.Equal(new[] { "Arbeitsspeicher", "Mémoire" }, o);
     }
+
+    [Fact]
+    public void OpeningADesktopAppPutsItOnTheTaskbarOnceAndClosingItTakesItOff()
+    {
+        using var r = new Runner();
+        var o = r.Lines(@"add OpenedApp AppEntry
+add Text AppEntry
+set AppEntry.OpenedApp.appName AppEntry
+add OpenedAppManager
+set OpenedAppManager.openedAppObj AppEntry
+add PanelStats Zoutube
+set Zoutube.PanelStats.panelName Zoutube
+call Zoutube.SetActive(false)
+call Zoutube.SetActive(true)
+call Zoutube.SetActive(false)
+call Zoutube.SetActive(true)
+print OpenedAppManager.allOpenedApps.Count
+print OpenedAppManager.allOpenedApps[0].appImage.sprite
+call Zoutube.PanelStats.CloseApp()
+frames 1
+print OpenedAppManager.allOpenedApps.Count
+print Zoutube.activeSelf
+");
+        Assert.Equal(new[] { "1", "Zoutube.panelIcon (Sprite)", "0", "False" }, o);
+    }
+
+    [Fact]
+    public void HoveringAComputerInfoShowsItsTranslatedTextOnTheInfoLine()
+    {
+        using var r = new Runner();
+        var o = r.Lines(@"call PlayerPrefs.SetString(language, german)
+add Inventory
+add ComputerInfo Ram
+add LanguageComputerInfo Ram
+set Ram.LanguageComputerInfo.german Arbeitsspeicher
+frames 1
+call Ram.ComputerInfo.OnPointerEnter(null)
+print Inventory.itemInfoTxt.text
+call Ram.ComputerInfo.OnPointerExit(null)
+print Inventory.itemInfoTxt.text.Length
+");
+        Assert.Equal(new[] { "Arbeitsspeicher", "0" }, o);
+    }
 }
