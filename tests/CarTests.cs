@@ -111,22 +111,26 @@ print Car.RearWheelDrive.carSource.played
     public void TheCarInTheGasStationIsFilledUpAndPaidFromTheWallet()
     {
         using var r = new Runner();
-        var o = r.Lines(@"call PlayerPrefs.SetString(language, english)
+        var o = r.Lines(HomeTests.Player + @"call PlayerPrefs.SetString(language, english)
 call PlayerPrefs.SetFloat(money, 100)
-add AudioManager
-add WarningTipManager
-add PlayerController
-set Monitor._table null
 add RearWheelDrive Car
 set Car.RearWheelDrive.fuel 40
 add BoxCollider CarBody
 call CarBody.transform.SetParent(Car.transform)
 add CarGasArea Station
+add ItemInfo Station
+set Station.CarGasArea.myCar null
 add OpenGasolinePanel
 set OpenGasolinePanel.fuelPrice 2
-enter Station CarBody
-call OpenGasolinePanel.OpenGasoline(Station.CarGasArea.myCar)
+call OpenGasolinePanel.panel.SetActive(false)
+look Station
+key E
 frames 1
+print OpenGasolinePanel.panel.activeSelf
+enter Station CarBody
+key E
+frames 1
+print PlayerController.freezed
 print OpenGasolinePanel.fuelSlider.maxValue
 set OpenGasolinePanel.fuelSlider.value 30
 frames 1
@@ -145,7 +149,7 @@ call SteamUserStats.achievements.Contains(achievement_03)
 exit Station CarBody
 print Station.CarGasArea.myCar
 ");
-        Assert.Equal(new[] { "60", "$60.00", "70", "40", "30", "You don't have enough money in your wallet", "70", "True", "null" }, o);
+        Assert.Equal(new[] { "False", "True", "60", "$60.00", "70", "40", "30", "You don't have enough money in your wallet", "70", "True", "null" }, o);
     }
 
     [Fact]

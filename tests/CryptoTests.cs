@@ -64,16 +64,17 @@ print Coin.upArrow.activeSelf
     public void ThePoolMinesWithThisPcAndWithMinersSetToItsCode()
     {
         using var r = new Runner();
-        var o = r.Lines(ShopTests.Card + @"call PlayerPrefs.SetInt(minercode, 4321)
-add PlayerController
-set Monitor._table null
+        var o = r.Lines(HomeTests.Player + @"call PlayerPrefs.SetString(language, english)
+call PlayerPrefs.SetInt(minercode, 4321)
 add WorldClimateManager
 add Parts PC
 add Case PC
 add Parts Miner
 set Miner.Parts.builded true
 add BTCMiner Miner
+add ItemInfo Miner
 add MinerManager
+call MinerManager.minerCodePanel.SetActive(false)
 set PC.Case.cpu.ghz 4
 set PC.Case.displayCard1.displayCardGB 8
 set PC.Case.displayCard2 null
@@ -83,17 +84,25 @@ call MinerManager.IncludedBtn()
 wait 10
 print MinerManager.totalPowerTxt.text
 call PlayerPrefs.GetFloat(coinbtc)
-call MinerManager.OpenMinerPanel(Miner)
+look Miner
+key E
+frames 1
+print MinerManager.devicesTxt.text
+key Q
+frames 1
+print MinerManager.minerCodePanel.activeSelf
 call MinerManager.CloseMinerCodePanel()
 print WarningTipManager.destTxt.text
+print PlayerController.freezed
 set MinerManager.codeInput.text 4321
 call MinerManager.CloseMinerCodePanel()
-call Miner.BTCMiner.MinerInteract()
+print PlayerController.freezed
+key E
 frames 1
 print MinerManager.minerCodePanel.activeSelf
 print MinerManager.totalPowerTxt.text
 print MinerManager.devicesTxt.text
 ");
-        Assert.Equal(new[] { "4.0", "0.00039999673", "You must enter a defined code", "False", "6.2", "2" }, o);
+        Assert.Equal(new[] { "4.0", "0.00039999673", "1", "True", "You must enter a defined code", "True", "False", "False", "6.2", "2" }, o);
     }
 }

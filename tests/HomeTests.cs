@@ -4,7 +4,7 @@ namespace Game.Tests;
 public class HomeTests
 {
     // The player, whose PlayerRay names and uses what `look` points at; the scene's one Slot (every unset Slot field) is empty.
-    const string Player = "add AudioManager\nadd WarningTipManager\nadd PlayerStats\nadd PlayerRay\nset Monitor._table null\n"
+    internal const string Player = "add AudioManager\nadd WarningTipManager\nadd PlayerStats\nadd PlayerRay\nset Monitor._table null\n"
         + "set PlayerRay.handedItem null\nset PlayerRay.buildableItem null\nset PlayerStats.health 100\nset Slot.myItem null\n"
         + "set Inventory.movingItem null\nset PlayerController.handProgressBar PlayerRay.handProgressBarObj\n";
 

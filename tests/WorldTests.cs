@@ -95,9 +95,7 @@ print Dancer.NavMeshAgent.destination
     public void ATalkMovesToTheTalkingCameraFreezesThePlayerOffersAnswersAndGivesControlBack()
     {
         using var r = new Runner();
-        var o = r.Lines(@"add PlayerController Player
-set Monitor._table null
-add TalkingCameraParent TalkCamRig
+        var o = r.Lines(HomeTests.Player + @"add TalkingCameraParent TalkCamRig
 set TalkCamRig.TalkingCameraParent.speed 2
 set TalkCamRig.TalkingCameraParent.lookSpeed 90
 add Camera TalkCam
@@ -112,15 +110,20 @@ set TalkingCameraManager.talkingCamListener TalkCam
 set TalkingCameraManager.mainCam MainCam
 set TalkingCameraManager.mainListener MainCam
 set TalkingCameraManager.camMainPos.position (0, 1.7, 0)
-add MadMosi
+add MadMosi Mosi
+add ItemInfo Mosi
 set MadMosi.mosiTalkingPoint.position (0, 1.7, 4)
 set MadMosi.mosiTalkingPoint.eulerAngles (0, 180, 0)
 add TalkingPanelSelectionButton Answer
 frames 1
-call TalkingCameraManager.TalkingCameraSetAndOpen(MadMosi.mosiTalkingPoint)
+look Mosi
+key E
+frames 1
 print MainCam.Camera.enabled
 print TalkCam.AudioListener.enabled
 wait 1
+key E
+frames 1
 print TalkCamRig.transform.position
 wait 2
 print TalkCamRig.transform.eulerAngles
@@ -135,7 +138,7 @@ print MainCam.Camera.enabled
 print TalkCam.Camera.enabled
 print PlayerController.firstPersonController.enabled
 ");
-        Assert.Equal(new[] { "False", "True", "(0.00, 1.70, 2.00)", "(0.00, 180.00, 0.00)", "False", "Sure, I'll help", "{talkingselection: True}",
+        Assert.Equal(new[] { "False", "True", "(0.00, 1.70, 2.07)", "(0.00, 180.00, 0.00)", "False", "Sure, I'll help", "{talkingselection: True}",
             "True", "False", "True" }, o);
     }
 

@@ -146,6 +146,13 @@ public partial class PlayerRay : MonoBehaviour
         {
             Use(info, door);
         }
+
+        // Q at a miner opens its pool code panel; the panel's close gives the player back.
+        if (info != null && info.GetComponent<BTCMiner>() != null && Input.GetKeyDown(KeyCode.Q))
+        {
+            MinerManager.Instance.OpenMinerPanel(info.GetComponent<BTCMiner>());
+            playerController.freezed = true;
+        }
     }
 
     void Use(ItemInfo info, Door door)
@@ -216,6 +223,18 @@ public partial class PlayerRay : MonoBehaviour
         else if (info.GetComponent<BTCMiner>() != null)
         {
             info.GetComponent<BTCMiner>().MinerInteract();
+        }
+        else if (info.GetComponent<CarGasArea>() != null)
+        {
+            if (info.GetComponent<CarGasArea>().myCar != null)
+            {
+                OpenGasolinePanel.Instance.OpenGasoline(info.GetComponent<CarGasArea>().myCar);
+                playerController.freezed = true;
+            }
+        }
+        else if (info.GetComponent<MadMosi>() != null)
+        {
+            TalkingCameraManager.Instance.TalkingCameraSetAndOpen(info.GetComponent<MadMosi>().mosiTalkingPoint);
         }
         else if ((part != null || box != null) && inventory.HandSlot.myItem == null)
         {
