@@ -203,6 +203,13 @@ public partial class PlayerRay : MonoBehaviour
             Use(info, door);
         }
 
+        // Q at a miner opens its pool code panel; the panel's close gives the player back.
+        if (info != null && info.GetComponent<BTCMiner>() != null && Input.GetKeyDown(KeyCode.Q))
+        {
+            MinerManager.Instance.OpenMinerPanel(info.GetComponent<BTCMiner>());
+            playerController.freezed = true;
+        }
+
         Parts placed = info != null ? info.GetComponent<Parts>() : null;
         if (placed != null && placed.builded && inventory.HandSlot.myItem == null && Input.GetKey(KeyCode.E))
         {
@@ -310,6 +317,18 @@ public partial class PlayerRay : MonoBehaviour
         else if (info.GetComponent<BTCMiner>() != null)
         {
             info.GetComponent<BTCMiner>().MinerInteract();
+        }
+        else if (info.GetComponent<CarGasArea>() != null)
+        {
+            if (info.GetComponent<CarGasArea>().myCar != null)
+            {
+                OpenGasolinePanel.Instance.OpenGasoline(info.GetComponent<CarGasArea>().myCar);
+                playerController.freezed = true;
+            }
+        }
+        else if (info.GetComponent<MadMosi>() != null)
+        {
+            TalkingCameraManager.Instance.TalkingCameraSetAndOpen(info.GetComponent<MadMosi>().mosiTalkingPoint);
         }
         else if ((part != null || box != null) && inventory.HandSlot.myItem == null)
         {
