@@ -136,12 +136,17 @@ print m2.ScratchMoney.mySpriteRenderer.sprite
 mouse 0
 frames 1
 " + string.Concat(Enumerable.Range(1, 5).Select(i => $"call m{i}.ScratchMoney.OnMouseEnter()\n")) + @"frames 1
+call PlayerPrefs.GetFloat(cardmoney)
+mouse 0
+frames 1
+call m6.ScratchMoney.OnMouseEnter()
+frames 1
 print ScratchCardEffect.Obj.Count
 print ScratchPage.endGameImage.sprite
 call PlayerPrefs.GetFloat(cardmoney)
 ");
-        // The fields show 5k, 500, 500, 500, 500, 50.
-        Assert.Equal(new[] { "50", "20", "ScratchPage.sprite500 (Sprite)", "1", "ScratchPage.sprite500 (Sprite)", "550" }, o);
+        // The fields show 5k, 500, 500, 500, 500, 50; the card pays once the sixth is scratched too.
+        Assert.Equal(new[] { "50", "20", "ScratchPage.sprite500 (Sprite)", "50", "2", "ScratchPage.sprite500 (Sprite)", "550" }, o);
     }
 
     [Fact]

@@ -221,8 +221,13 @@ print OpenedAppManager.allOpenedApps
 print MonitorCanvasObj.desktop.activeSelf
 print PC.Case.caseStart
 print WorldClimateManager.currentHouseHotDegree.houseDegree
+call PlayerRay.StartCase()
+call PlayerRay.StartCase()
+call PlayerRay.ShutdownCase()
+wait 11
+print MonitorCanvasObj.desktop.activeSelf
 ");
-        Assert.Equal(new[] { "False", "True", "True", "True", "True", "21", "False", "False", "0", "False", "[]", "False", "False", "20" }, o);
+        Assert.Equal(new[] { "False", "True", "True", "True", "True", "21", "False", "False", "0", "False", "[]", "False", "False", "20", "False" }, o);
     }
 
     const string AppsScene = "add QuestManager\nadd App OpsSetup\nadd AppsManager\nset AppsManager.ops OpsSetup\nset OpsSetup.App.setupSlider.maxValue 100\ncall AppsManager.opsDesktopIcon.SetActive(false)\nframes 1\n";

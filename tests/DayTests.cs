@@ -29,7 +29,9 @@ frames 1
 set Streams.streamerPersons[0]._streamerName Ninja
 print TimeManager.timeStrTxt.text
 print PhoneManager.alarmPanel.activeSelf
-frames 2
+frames 1
+print TimeManager.timeStrTxt.text
+frames 1
 print TimeManager.timeStrTxt.text
 print TimeManager.phoneTimeTxt.text
 print PhoneManager.alarmPanel.activeSelf
@@ -38,8 +40,8 @@ print Streams.streamList[0].streamerName
 print Msg(Clone).Message.contentTxt.text
 print PlayerStats.hunger
 ");
-        Assert.Equal(new[] { "06:59", "False", "07:00", "07:00", "True", "False", "Ninja", "Your Cashier job will start at..." }, o[..8]);
-        Assert.InRange(float.Parse(o[8]), 41, 45);
+        Assert.Equal(new[] { "06:59", "False", "06:59", "07:00", "07:00", "True", "False", "Ninja", "Your Cashier job will start at..." }, o[..9]);
+        Assert.InRange(float.Parse(o[9]), 41, 45);
     }
 
     // The objects SaveManager reaches through X.Instance (the rest the runner adds as a scene would).

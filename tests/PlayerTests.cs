@@ -93,8 +93,13 @@ print HouseNumber.houseNumber
 exit Player House
 frames 1
 print PlayerStats.heat
+set WorldClimateManager.worldHot 30
+set House.HouseHotDegree.houseDegree 6
+enter Player House
+frames 1
+print PlayerStats.heat
 ");
-        Assert.Equal(new[] { "24", "27", "2", "24" }, o);
+        Assert.Equal(new[] { "24", "27", "2", "24", "35" }, o);
     }
 
     [Fact]

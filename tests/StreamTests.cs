@@ -397,6 +397,7 @@ call WorkersPage.SignAggrement()
 call PlayerPrefs.GetFloat(cardmoney)
 call WorkersPage.SignAggrement()
 print WarningTipManager.destTxt.text
+set WorkersPage.workersCountSlider.value 0
 call WorkersPage.Sleeped()
 call WorkersPage.Sleeped()
 call WorkersPage.Sleeped()
@@ -408,6 +409,7 @@ print WorkersPage.workingDays
 wait 1.6
 call PlayerPrefs.SetFloat(cardmoney, 10)
 call WorkersPage.Sleeped()
+set WorkersPage.workersCountSlider.value 3
 call WorkersPage.SignAggrement()
 print WarningTipManager.destTxt.text
 ");
@@ -461,5 +463,25 @@ print WebcamHeader.isMoving
 print Cursor.texture
 ");
         Assert.Equal(new[] { "CursorHoverManager.cursorDrag (Texture2D)", "90", "30", "150", "100", "False", "null" }, o.Select(l => float.TryParse(l, out float f) ? MathF.Round(f, 3).ToString() : l));
+    }
+
+    [Fact]
+    public void ViewersMoveAtEachTenMinuteMarkAboveSevenThousandFollowers()
+    {
+        using var r = new Runner();
+        string sixMarks = string.Concat(Enumerable.Repeat("call StreamStats.Stream10MinuteTrigger()\n", 6));
+        var o = r.Lines(Studio + @"set BlenderShowAds.totalFollowers 20000
+set StreamStats.streamHour 1
+set StreamManager.liveViewerCount 777
+seed 1
+" + sixMarks + @"print StreamManager.liveViewerCount
+set SleepManager.day 14
+call Ops.StartStream()
+set StreamManager.liveViewerCount 777
+set StreamStats.streamHour 1
+" + sixMarks + "print StreamManager.liveViewerCount\n");
+        // Over the day's viewer cap (not streaming yet, the cap is 0) they only fall; on day 14 there is no cap and they rise or fall.
+        Assert.InRange(int.Parse(o[0]), 777 - 6 * 199, 777 - 6 * 40);
+        Assert.NotEqual("777", o[1]);
     }
 }

@@ -1073,7 +1073,7 @@ public class StreamManager : MonoBehaviour
                         }
                     }
                 }
-                else if (BlenderShowAds.Instance.totalFollowers < 7000)
+                else
                 {
                     if (Random.value > .5)
                     {
@@ -1146,7 +1146,7 @@ public class StreamManager : MonoBehaviour
                 liveViewerCount -= Random.Range(25, 100);
 
             }
-            else if (BlenderShowAds.Instance.totalFollowers < 7000)
+            else
             {
 
                 liveViewerCount -= Random.Range(40, 200);

@@ -28,27 +28,6 @@ public class TimeManager : MonoBehaviour
     {
         time += Time.deltaTime*timeCounter;
         awakeTime += Time.deltaTime * timeCounter;
-        if (time<10)
-        {
-
-            if(time.ToString().Length>=4)
-            {
-                timeStr = "0" + time.ToString().Substring(0, 1)
-                + ":" + time.ToString().Substring(2, 2);
-            }
-        }
-        else
-        {
-            if(time.ToString().Length>=5)
-            {
-                timeStr = time.ToString().Substring(0, 2)
-                + ":" + time.ToString().Substring(3, 2);
-            }
-        }
-
-        timeStrTxt.text = timeStr;
-        phoneTimeTxt.text = timeStr;
-
 
         if(time >=0.60 && time<=0.611f)
         {
@@ -171,6 +150,27 @@ public class TimeManager : MonoBehaviour
             time = 0;
             OneHourPassed();
         }
+
+        if (time<10)
+        {
+
+            if(time.ToString().Length>=4)
+            {
+                timeStr = "0" + time.ToString().Substring(0, 1)
+                + ":" + time.ToString().Substring(2, 2);
+            }
+        }
+        else
+        {
+            if(time.ToString().Length>=5)
+            {
+                timeStr = time.ToString().Substring(0, 2)
+                + ":" + time.ToString().Substring(3, 2);
+            }
+        }
+
+        timeStrTxt.text = timeStr;
+        phoneTimeTxt.text = timeStr;
 
 
         if (awakeTime >= 0.60 && awakeTime <= 0.6111f)

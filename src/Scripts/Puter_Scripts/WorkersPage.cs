@@ -155,7 +155,7 @@ public class WorkersPage : MonoBehaviour
 
     public void Sleeped()
     {
-        if(workingDays > 0 && workersCountSlider.value > 0)
+        if(workingDays > 0 && workersAggrementCount > 0)
         {
             workingDays -= 1;
             if(workingDays <= 0)

@@ -82,7 +82,8 @@ public class ScratchPage : MonoBehaviour {
             money2.seeTheMoney &&
             money3.seeTheMoney &&
             money4.seeTheMoney &&
-            money5.seeTheMoney && endgame == false) {
+            money5.seeTheMoney &&
+            money6.seeTheMoney && endgame == false) {
             endgame = true;
             if (winCount5k >= 3) {
                 endGameImage.sprite = sprite5k;

@@ -216,15 +216,6 @@ public class PlayerStats : MonoBehaviour
             toilet = 0;
         }
 
-        if (heat > 35)
-        {
-            heat = 35;
-        }
-        else if (heat < -20)
-        {
-            heat = -20;
-        }
-
         if (heat < 24 && heat > 0)
         {
             heatImage.color = cold;
@@ -260,6 +251,15 @@ public class PlayerStats : MonoBehaviour
             {
                 heat = climateManager.worldHot;
             }
+        }
+
+        if (heat > 35)
+        {
+            heat = 35;
+        }
+        else if (heat < -20)
+        {
+            heat = -20;
         }
     }
 

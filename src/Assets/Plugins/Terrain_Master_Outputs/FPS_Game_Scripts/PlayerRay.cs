@@ -410,7 +410,7 @@ public partial class PlayerRay : MonoBehaviour
     {
         Table table = MonitorCanvasObj.Instance.computerPanel.currentTable;
         Case pcCase = table._case != null ? table._case.GetComponent<Case>() : null;
-        if (pcCase != null && pcCase.caseReady && table._keyboard != null && table._mouse != null && table._chair != null)
+        if (pcCase != null && !pcCase.caseStart && pcCase.caseReady && table._keyboard != null && table._mouse != null && table._chair != null)
         {
             pcCase.caseStart = true;
             MonitorCanvasObj.Instance.CaseStart(pcCase);
