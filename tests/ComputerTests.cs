@@ -250,16 +250,15 @@ print OpsSetup.App.setupSlider.gameObject.activeSelf
         Assert.Equal(new[] { "True", "False", "complete" }, o);
     }
 
+    // The taskbar, which makes an entry from AppEntry for each opened app.
+    const string Taskbar = "add OpenedApp AppEntry\nadd Text AppEntry\nset AppEntry.OpenedApp.appName AppEntry\nadd OpenedAppManager\n"
+        + "set OpenedAppManager.openedAppObj AppEntry\n";
+
     [Fact]
     public void TheTaskbarOpensMinimizesAndClosesAppsAndTheDesktopAnswersThePointer()
     {
         using var r = new Runner();
-        var o = r.Lines(@"add OpenedApp AppEntry
-add Text AppEntry
-set AppEntry.OpenedApp.appName AppEntry
-add OpenedAppManager
-set OpenedAppManager.openedAppObj AppEntry
-add Animator Zoutube
+        var o = r.Lines(Taskbar + @"add Animator Zoutube
 add Animator Steem
 add DownBar
 add AppHover SteemIcon
@@ -293,14 +292,8 @@ print Cursor.texture
             "CursorHoverManager.cursorTexture (Texture2D)", "null" }, o);
     }
 
-    [Fact]
-    public void TheCursorIsFreeWhileAPanelIsOpenAndCTogglesItInTheShooter()
-    {
-        using var r = new Runner();
-        var o = Out(r, @"add DogManager
-add PlayerController
-add CursorManager
-call CursorManager.counterStrike.SetActive(false)
+    // The cursor manager with every panel it watches closed but the bag.
+    internal const string ClosedPanels = @"call CursorManager.counterStrike.SetActive(false)
 call CursorManager.mitcherGame.SetActive(false)
 call CursorManager.talkingPanel.SetActive(false)
 call CursorManager.climateSettingsPanel.SetActive(false)
@@ -309,7 +302,16 @@ call PlayerController.dogControlObj.SetActive(false)
 call PlayerController.fridgePanels.SetActive(false)
 call PlayerController.washingMachine.SetActive(false)
 call DogManager.openDogInfoPanel.SetActive(false)
-frames 1
+";
+
+    [Fact]
+    public void TheCursorIsFreeWhileAPanelIsOpenAndCTogglesItInTheShooter()
+    {
+        using var r = new Runner();
+        var o = Out(r, @"add DogManager
+add PlayerController
+add CursorManager
+" + ClosedPanels + @"frames 1
 print Cursor.lockState
 call PlayerController.inventoryObj.SetActive(false)
 frames 1
@@ -588,12 +590,7 @@ print Ram.ComputerInfo.computerInfo
     public void OpeningADesktopAppPutsItOnTheTaskbarOnceAndClosingItTakesItOff()
     {
         using var r = new Runner();
-        var o = r.Lines(@"add OpenedApp AppEntry
-add Text AppEntry
-set AppEntry.OpenedApp.appName AppEntry
-add OpenedAppManager
-set OpenedAppManager.openedAppObj AppEntry
-add PanelStats Zoutube
+        var o = r.Lines(Taskbar + @"add PanelStats Zoutube
 set Zoutube.PanelStats.panelName Zoutube
 call Zoutube.SetActive(false)
 call Zoutube.SetActive(true)

@@ -218,16 +218,7 @@ set Screen.Monitor._table Desk
 set Screen.Monitor.enterCamPos.position (0, 1.2, 0.5)
 add DogManager
 add CursorManager
-call CursorManager.counterStrike.SetActive(false)
-call CursorManager.mitcherGame.SetActive(false)
-call CursorManager.talkingPanel.SetActive(false)
-call CursorManager.climateSettingsPanel.SetActive(false)
-call CursorManager.miningCodePanel.SetActive(false)
-call PlayerController.dogControlObj.SetActive(false)
-call PlayerController.fridgePanels.SetActive(false)
-call PlayerController.washingMachine.SetActive(false)
-call PlayerController.inventoryObj.SetActive(false)
-call DogManager.openDogInfoPanel.SetActive(false)
+" + ComputerTests.ClosedPanels + @"call PlayerController.inventoryObj.SetActive(false)
 add SendHackManager
 set SendHackManager.avest.totalvirusCount 10
 call SendHackManager.hackScreen.SetActive(false)
