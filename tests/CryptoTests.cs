@@ -102,7 +102,14 @@ frames 1
 print MinerManager.minerCodePanel.activeSelf
 print MinerManager.totalPowerTxt.text
 print MinerManager.devicesTxt.text
+key E
+frames 1
+hold E
+frames 61
+release E
+frames 1
+print MinerManager.devicesTxt.text
 ");
-        Assert.Equal(new[] { "4.0", "0.00039999673", "1", "True", "You must enter a defined code", "True", "False", "False", "6.2", "2" }, o);
+        Assert.Equal(new[] { "4.0", "0.00039999673", "1", "True", "You must enter a defined code", "True", "False", "False", "6.2", "2", "1" }, o);
     }
 }

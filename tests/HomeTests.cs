@@ -290,12 +290,16 @@ set PlayerRay.foodItems[0].item.calories 800
 set PlayerRay.foodItems[0].item.happiness 5
 set PlayerStats.hunger 20
 set PlayerStats.happiness 50
+add Parts Pizza
+add ItemInfo Pizza
+set Pizza.Parts.item PlayerRay.foodItems[0].item
+look Pizza
+key E
+frames 1
 mouse 0
 frames 1
 print PlayerStats.hunger
-call Inventory.AddItemHandSlot(PlayerRay.foodItems[0].item, 1)
-call PlayerRay.HandItemAdded(PlayerRay.foodItems[0].item, 0.5)
-wait 0.6
+wait 2.1
 print PlayerRay.foodInfo.activeSelf
 mouse 0
 frames 2
@@ -308,7 +312,7 @@ print PlayerRay.foodHand.childCount
         Assert.Equal(new[] { "20", "True", "50", "800", "55", "null", "0" }, o);
     }
 
-    // A fridge prefab, the hand slot and two free save slots.
+    // A fridge prefab, the hand slot and two free save slots; warnings in English.
     const string Placing = Player + Pages + @"add SaveManager
 fill SaveManager.saveSlots 2 ItemSaver
 set saveSlots0.ItemSaver.savedItem null
@@ -316,7 +320,9 @@ set saveSlots1.ItemSaver.savedItem null
 set saveSlots1.ItemSaver.savedNumber 1
 add Slot Hand
 set Hand.Slot.myItem null
+set Hand.Slot.isHandSlot true
 set Inventory.HandSlot Hand
+call PlayerPrefs.SetString(language, english)
 add FridgeManager
 fill PlayerRay.fridgeItems 1 Parts
 set PlayerRay.fridgeItems[0].item.itemName fridge
@@ -325,7 +331,7 @@ add ItemInfo fridgeItems0
 ";
 
     [Fact]
-    public void HoldingEOnAPlacedThingTakesItBackIntoTheHand()
+    public void HoldingEOnAPlacedThingTakesItBackIntoTheHandWithWhatItHolds()
     {
         using var r = new Runner();
         var o = r.Lines(Placing + @"add Parts Cooler
@@ -334,6 +340,9 @@ add ItemInfo Cooler
 set Cooler.Parts.item PlayerRay.fridgeItems[0].item
 set Cooler.Parts.builded true
 set Cooler.Parts.durability 9
+set Cooler.Fridge.fridgeSlot1.itemName pizza
+add BoxCollider Floor
+set Floor.transform.position (1, 0, 2)
 look Cooler
 hold E
 frames 30
@@ -350,14 +359,22 @@ frames 1
 print Hand.Slot.myItem.itemName
 print Hand.Slot.durability
 print PlayerRay.takeItemProgress.activeSelf
+wait 2.1
+print PlayerRay.handedItem.transform.parent.name
+call Hand.Slot.OnPointerClick(null)
+print WarningTipManager.destTxt.text
+look Floor
+key F
+frames 2
+print fridge0.Fridge.fridgeSlot1.itemName
 ");
-        Assert.Equal(new[] { "null", "True" }, o[^6..^4]);
-        Assert.StartsWith("0.5", o[^4]);
-        Assert.Equal(new[] { "fridge", "9", "False" }, o[^3..]);
+        Assert.Equal(new[] { "null", "True" }, o[^9..^7]);
+        Assert.StartsWith("0.5", o[^7]);
+        Assert.Equal(new[] { "fridge", "9", "False", "PlayerRay.fridgeHandPos", "There are items in the refrigerator", "pizza" }, o[^6..]);
     }
 
     [Fact]
-    public void APlacedItemIsTurnedWithRKeptInASaveSlotAndLoadedBack()
+    public void APlacedItemIsTurnedWithRKeptInASaveSlotLoadedBackAndTakenOnlyByHoldingE()
     {
         using var r = new Runner();
         var o = r.Lines(Placing + @"add BoxCollider Floor
@@ -383,14 +400,64 @@ print saveSlots0.ItemSaver.savedItem.transform.position
 print saveSlots0.ItemSaver.savedItem.transform.eulerAngles
 print saveSlots0.ItemSaver.savedItem.durability
 print saveSlots1.ItemSaver.savedItem
-look fridgeItems0(Clone)
+look fridge0
+key E
+frames 1
+print Hand.Slot.myItem
 hold E
 frames 61
 release E
-call saveSlots0.ItemSaver.Save()
+wait 2.1
+print saveSlots0.ItemSaver.savedItem.transform.parent.name
+call Hand.Slot.OnPointerClick(null)
+wait 2.1
+print saveSlots0.ItemSaver.savedItem
 ");
-        Assert.Equal(new[] { "(1.00, 0.00, 2.00)", "(0.00, 90.00, 0.00)", "6", "null" }, o[^4..]);
+        Assert.Equal(new[] { "(1.00, 0.00, 2.00)", "(0.00, 90.00, 0.00)", "6", "null", "null", "PlayerRay.fridgeHandPos", "null" }, o[^7..]);
         Assert.Contains("0saveditemname\ts\tnoitem\n", File.ReadAllText(r.Prefs));
+    }
+
+    [Fact]
+    public void APlacedCaseTakenBackKeepsItsCpuOverASaveAndANewRun()
+    {
+        using var r = new Runner();
+        const string scene = Placing + @"fill PlayerRay.caseItems 1 Parts
+set PlayerRay.caseItems[0].item.itemName case
+set PlayerRay.caseItems[0].saveSlot null
+add Case caseItems0
+add AllGameObjets
+fill AllGameObjets.allItems 1
+set AllGameObjets.allItems[0].itemName ryzen5
+";
+        var o = r.Lines(scene + @"add Parts Pc
+add Case Pc
+add ItemInfo Pc
+set Pc.Parts.item PlayerRay.caseItems[0].item
+set Pc.Parts.builded true
+set Pc.Parts.saveSlot saveSlots0.ItemSaver
+set saveSlots0.ItemSaver.savedItem Pc.Parts
+set Pc.Case.cpu AllGameObjets.allItems[0]
+add BoxCollider Floor
+look Pc
+hold E
+frames 61
+release E
+wait 2.1
+call Hand.Slot.OnPointerClick(null)
+print WarningTipManager.destTxt.text
+print Hand.Slot.myItem.itemName
+look Floor
+key F
+frames 2
+call saveSlots1.ItemSaver.Save()
+call case1.Case.SaveCase()
+");
+        Assert.Equal(new[] { "I can't do this without disassembling computer components.", "case" }, o);
+        o = r.Lines(scene + @"call saveSlots1.ItemSaver.Load()
+call case1.Case.LoadCase()
+print case1.Case.cpu.itemName
+");
+        Assert.Equal(new[] { "ryzen5" }, o);
     }
 
     // Items: a CPU (AM4), a motherboard (LGA1200), an apple.

@@ -23,7 +23,8 @@ public class ItemSaver : MonoBehaviour
     }
 
     // A placed item takes a free slot (PlayerRay); a slot whose item is gone saves "noitem". Loading puts the saved item
-    // back, from its prefab unless the scene holds it; a scene item that was taken away or replaced is removed.
+    // back, from its prefab unless the scene holds it, under the placed copy's name (what it holds is saved under that name);
+    // a scene item that was taken away or replaced is removed.
     public void Load()
     {
         string savedName = PlayerPrefs.GetString(savedNumber + "saveditemname");
@@ -39,6 +40,7 @@ public class ItemSaver : MonoBehaviour
                 savedItem = Instantiate(SaveManager.Instance.playerRay.ItemPrefab(savedName));
                 savedItem.builded = true;
                 savedItem.saveSlot = this;
+                savedItem.name = savedName + savedNumber;
             }
             savedItem.transform.position = new Vector3(PlayerPrefs.GetFloat(savedNumber + "saveditemposx"), PlayerPrefs.GetFloat(savedNumber + "saveditemposy"), PlayerPrefs.GetFloat(savedNumber + "saveditemposz"));
             savedItem.transform.eulerAngles = new Vector3(0, PlayerPrefs.GetFloat(savedNumber + "saveditemrot"), 0);

@@ -11,14 +11,14 @@ public partial class PlayerRay : MonoBehaviour
         handProgressBarObj.SetActive(true);
     }
   
-  public void HandItemAdded(Item _item, float _delay = 2f, bool isLoading = false)
+  public void HandItemAdded(Item _item, float _delay = 2f, bool isLoading = false, Parts _placed = null)
     {
         if(_delay > 1f)
         {
             handProgressBarObj.SetActive(true);
         }
         
-        StartCoroutine(handitemdelayedAdded(_item, _delay));
+        StartCoroutine(handitemdelayedAdded(_item, _delay, _placed));
         if(!isLoading)
             if (UnityEngine.Random.value > 0.5)
             {
@@ -60,8 +60,9 @@ public partial class PlayerRay : MonoBehaviour
         StartCoroutine(handitemdelayedAdded(_item, 0.01f));
     }
 
-    // The item's model goes from its group of prefabs to that group's hand position (the ones handitemdelayedExit empties).
-    IEnumerator handitemdelayedAdded(Item _item, float delay)
+    // The item's model goes from its group of prefabs to that group's hand position (the ones handitemdelayedExit empties);
+    // a placed thing that is taken back goes there itself, with what it holds and its save slot.
+    IEnumerator handitemdelayedAdded(Item _item, float delay, Parts _placed = null)
     {
         yield return new WaitForSeconds(delay);
         handProgressBarObj.SetActive(false);
@@ -81,7 +82,13 @@ public partial class PlayerRay : MonoBehaviour
             {
                 if (part.item.itemName == _item.itemName)
                 {
-                    handedItem = Instantiate(part, handPositions[i]);
+                    if (_placed != null)
+                    {
+                        _placed.transform.SetParent(handPositions[i], false);
+                        _placed.transform.localPosition = part.transform.localPosition;
+                        _placed.transform.localRotation = part.transform.localRotation;
+                    }
+                    handedItem = _placed != null ? _placed : Instantiate(part, handPositions[i]);
                     yield break;
                 }
             }
@@ -175,6 +182,7 @@ public partial class PlayerRay : MonoBehaviour
                     {
                         saveSlot.savedItem = _MyPartsSaveItem;
                         _MyPartsSaveItem.saveSlot = saveSlot;
+                        _MyPartsSaveItem.name = _MyPartsSaveItem.item.itemName + saveSlot.savedNumber;
                         break;
                     }
                 }
@@ -187,7 +195,7 @@ public partial class PlayerRay : MonoBehaviour
 
         Item handItem = inventory.HandSlot.myItem;
         foodInfo.SetActive(handItem != null && handItem.isFood);
-        if (handItem != null && handItem.isFood && Input.GetMouseButtonDown(0))
+        if (handItem != null && handItem.isFood && handedItem != null && Input.GetMouseButtonDown(0))
         {
             PlayerStats.Instance.hunger += handItem.food;
             PlayerStats.Instance.dailyCalories += handItem.calories;
@@ -330,22 +338,34 @@ public partial class PlayerRay : MonoBehaviour
         {
             TalkingCameraManager.Instance.TalkingCameraSetAndOpen(info.GetComponent<MadMosi>().mosiTalkingPoint);
         }
-        else if ((part != null || box != null) && inventory.HandSlot.myItem == null)
+        else if ((part != null && !part.builded || box != null) && inventory.HandSlot.myItem == null)
         {
             TakeItem(info, part, box);
         }
     }
 
+    // A loose thing's model is made anew in the hand; a placed one goes there itself, a running miner switched off first.
     void TakeItem(ItemInfo info, Parts part, Cardboard box)
     {
         Item taken = box != null ? box.cardboardItem : part.item;
         inventory.AddItemHandSlot(taken, box != null ? 0 : part.durability);
         inventory.HandSlot.SetSlot();
-        HandItemAdded(taken);
         if (box != null)
         {
             box.OpenedBox();
         }
-        Destroy(info.gameObject);
+        if (part != null && part.builded)
+        {
+            if (part.GetComponent<BTCMiner>() != null && part.GetComponent<BTCMiner>().openFan)
+            {
+                part.GetComponent<BTCMiner>().MinerInteract();
+            }
+            HandItemAdded(taken, 2f, false, part);
+        }
+        else
+        {
+            HandItemAdded(taken);
+            Destroy(info.gameObject);
+        }
     }
 }
