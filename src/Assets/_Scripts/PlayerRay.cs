@@ -82,13 +82,15 @@ public partial class PlayerRay : MonoBehaviour
             {
                 if (part.item.itemName == _item.itemName)
                 {
-                    if (_placed != null)
+                    if (_placed == null)
                     {
-                        _placed.transform.SetParent(handPositions[i], false);
-                        _placed.transform.localPosition = part.transform.localPosition;
-                        _placed.transform.localRotation = part.transform.localRotation;
+                        handedItem = Instantiate(part, handPositions[i]);
+                        yield break;
                     }
-                    handedItem = _placed != null ? _placed : Instantiate(part, handPositions[i]);
+                    _placed.transform.SetParent(handPositions[i], false);
+                    _placed.transform.localPosition = part.transform.localPosition;
+                    _placed.transform.localRotation = part.transform.localRotation;
+                    handedItem = _placed;
                     yield break;
                 }
             }
