@@ -177,7 +177,7 @@ public class ZamazorCart : MonoBehaviour
     IEnumerator SpawnMyOrders()
     {
         getSpawnPosNumber = 0;
-        foreach (Orders _orders in allOrderList)
+        foreach (Orders _orders in allOrderList.ToArray())
         {
             if (!_orders.orderCompleted)
             {

@@ -11,6 +11,7 @@ public class CodeShowing : MonoBehaviour
     public float speed;
 
     bool charRoutine;
+    Coroutine letterRoutine;
 
     public string myStr;
     public int charNumber;
@@ -22,6 +23,10 @@ public class CodeShowing : MonoBehaviour
         txt.text = string.Empty;
         myStr = string.Empty;
         myCharList = firstText.ToCharArray();
+        if (letterRoutine != null)
+        {
+            StopCoroutine(letterRoutine);
+        }
             charRoutine = false;
         charLetter = true;
         charNumber = 0;
@@ -35,7 +40,7 @@ public class CodeShowing : MonoBehaviour
             if (!charRoutine)
             {
                 charRoutine = true;
-                StartCoroutine(Letter());
+                letterRoutine = StartCoroutine(Letter());
             }
         }
     }

@@ -41,8 +41,10 @@ public class ScratchCardEffect : MonoBehaviour {
                 isPressed = false;
             }
         }
-        else
+        else {
             scratchSource.enabled = false;
+            isPressed = false;
+        }
     }
 
     public void DeleteAllMaskedObj() {

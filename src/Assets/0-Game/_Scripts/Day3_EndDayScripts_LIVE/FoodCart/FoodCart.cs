@@ -185,8 +185,9 @@ public class FoodCart : MonoBehaviour
     {
         getSpawnPosNumber = 0;
 
-        foreach (var item in allOrderList)
+        for (int i = 0; i < allOrderList.Count; i++)
         {
+            var item = allOrderList[i];
             if (item.orderCompleted != true)
             {
                 foreach (var _order in item.orderList)

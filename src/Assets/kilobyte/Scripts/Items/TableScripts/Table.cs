@@ -103,7 +103,7 @@ public class Table : MonoBehaviour
         {
             if (collision.transform.GetComponent<Parts>().item.itemGroup == "case")
             {
-                if (_case != null && collision.transform.GetComponent<Parts>().item.itemName == _case.item.itemName)
+                if (_case != null && collision.transform.GetComponent<Parts>() == _case)
                 {
                     _case.GetComponent<Case>()._table = null;
                     _case.GetComponent<Case>().caseStart = false;
@@ -114,7 +114,7 @@ public class Table : MonoBehaviour
             }
             else if (collision.transform.GetComponent<Parts>().item.itemGroup == "keyboard" )
             {
-                if (_keyboard != null && collision.transform.GetComponent<Parts>().item.itemName == _keyboard.item.itemName)
+                if (_keyboard != null && collision.transform.GetComponent<Parts>() == _keyboard)
                 {
                     _keyboard = null;
                     if (_case != null)
@@ -127,7 +127,7 @@ public class Table : MonoBehaviour
             }
             else if (collision.transform.GetComponent<Parts>().item.itemGroup == "mouse")
             {
-                if (_mouse != null && collision.transform.GetComponent<Parts>().item.itemName == _mouse.item.itemName)
+                if (_mouse != null && collision.transform.GetComponent<Parts>() == _mouse)
                 {
                     _mouse = null;
                     if (_case != null)
@@ -139,7 +139,7 @@ public class Table : MonoBehaviour
             }
             else if (collision.transform.GetComponent<Parts>().item.itemGroup == "screen")
             {
-                if (_screen != null && collision.transform.GetComponent<Parts>().item.itemName == _screen.item.itemName)
+                if (_screen != null && collision.transform.GetComponent<Parts>() == _screen)
                 {
                     _screen.GetComponent<Monitor>().CloseSetup();
                     _screen = null;
@@ -152,49 +152,49 @@ public class Table : MonoBehaviour
             }
             else if (collision.transform.GetComponent<Parts>().item.itemGroup == "microphone")
             {
-                if (_microphone != null && collision.transform.GetComponent<Parts>().item.itemName == _microphone.item.itemName)
+                if (_microphone != null && collision.transform.GetComponent<Parts>() == _microphone)
                 {
                     _microphone = null;
                 }
             }
             else if (collision.transform.GetComponent<Parts>().item.itemGroup == "console")
             {
-                if (_console != null && collision.transform.GetComponent<Parts>().item.itemName == _console.item.itemName)
+                if (_console != null && collision.transform.GetComponent<Parts>() == _console)
                 {
                     _console = null;
                 }
             }
             else if (collision.transform.GetComponent<Parts>().item.itemGroup == "joystick")
             {
-                if (_joystick != null && collision.transform.GetComponent<Parts>().item.itemName == _joystick.item.itemName)
+                if (_joystick != null && collision.transform.GetComponent<Parts>() == _joystick)
                 {
                     _joystick = null;
                 }
             }
             else if (collision.transform.GetComponent<Parts>().item.itemGroup == "ups")
             {
-                if (_ups != null && collision.transform.GetComponent<Parts>().item.itemName == _ups.item.itemName)
+                if (_ups != null && collision.transform.GetComponent<Parts>() == _ups)
                 {
                     _ups = null;
                 }
             }
             else if (collision.transform.GetComponent<Parts>().item.itemGroup == "webcam")
             {
-                if (_webcam != null && collision.transform.GetComponent<Parts>().item.itemName == _webcam.item.itemName)
+                if (_webcam != null && collision.transform.GetComponent<Parts>() == _webcam)
                 {
                     _webcam = null;
                 }
             }
             else if (collision.transform.GetComponent<Parts>().item.itemGroup == "headset")
             {
-                if (_headset != null && collision.transform.GetComponent<Parts>().item.itemName == _headset.item.itemName)
+                if (_headset != null && collision.transform.GetComponent<Parts>() == _headset)
                 {
                     _headset = null;
                 }
             }
             else if (collision.transform.GetComponent<Parts>().item.itemGroup == "vr")
             {
-                if (_vrHeadset != null && collision.transform.GetComponent<Parts>().item.itemName == _vrHeadset.item.itemName)
+                if (_vrHeadset != null && collision.transform.GetComponent<Parts>() == _vrHeadset)
                 {
                     _vrHeadset = null;
                 }

@@ -60,7 +60,7 @@ public class TableTriggerController : MonoBehaviour
         {
             if (other.GetComponent<Parts>().item.itemGroup == "case")
             {
-                if (table._case != null && other.GetComponent<Parts>().item.itemName == table._case.item.itemName)
+                if (table._case != null && other.GetComponent<Parts>() == table._case)
                 {
                     table._case.GetComponent<Case>()._table = null;
                     table._case.GetComponent<Case>().caseStart = false;
@@ -71,7 +71,7 @@ public class TableTriggerController : MonoBehaviour
             }
             if (other.GetComponent<Parts>().item.itemGroup == "chair")
             {
-                if (table._chair != null && other.GetComponent<Parts>().item.itemName == table._chair.item.itemName)
+                if (table._chair != null && other.GetComponent<Parts>() == table._chair)
                 {
                     table._chair = null;
                     MonitorCanvasObj.Instance.CaseStop(true);
@@ -83,14 +83,14 @@ public class TableTriggerController : MonoBehaviour
             }
             if (other.GetComponent<Parts>().item.itemGroup == "microphone")
             {
-                if (table._microphone != null && other.GetComponent<Parts>().item.itemName == table._microphone.item.itemName)
+                if (table._microphone != null && other.GetComponent<Parts>() == table._microphone)
                 {
                     table._microphone = null;
                 }
             }
             if (other.GetComponent<Parts>().item.itemGroup == "console")
             {
-                if (table._console != null && other.GetComponent<Parts>().item.itemName == table._console.item.itemName)
+                if (table._console != null && other.GetComponent<Parts>() == table._console)
                 {
                     table._console = null;
                 }
@@ -98,7 +98,7 @@ public class TableTriggerController : MonoBehaviour
             }
             if (other.GetComponent<Parts>().item.itemGroup == "ups")
             {
-                if (table._ups != null && other.GetComponent<Parts>().item.itemName == table._ups.item.itemName)
+                if (table._ups != null && other.GetComponent<Parts>() == table._ups)
                 {
                     table._ups = null;
                 }
@@ -106,7 +106,7 @@ public class TableTriggerController : MonoBehaviour
             }
             if (other.GetComponent<Parts>().item.itemGroup == "webcam")
             {
-                if (table._webcam != null && other.GetComponent<Parts>().item.itemName == table._webcam.item.itemName)
+                if (table._webcam != null && other.GetComponent<Parts>() == table._webcam)
                 {
                     table._webcam = null;
                 }

@@ -102,6 +102,10 @@ public class MonitorCanvasObj : MonoBehaviour
     public void CaseStart(Case _case)
     {
         myCase = _case;
+        if (_coroutine != null)
+        {
+            StopCoroutine(_coroutine);
+        }
         _coroutine = StartCoroutine(CaseStartRoutine(_case));
         if (!globalCaseOpen)
         {
