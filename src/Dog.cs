@@ -89,23 +89,23 @@ public class Dog : MonoBehaviour
                 }
                 else if (HouseNumber.Instance.houseNumber == 2)
                 {
-                    _randCount = Random.Range(0, animalWalkManager.home1WalkPositions.Length);
-                    myAgent.SetDestination(animalWalkManager.home1WalkPositions[_randCount].position);
+                    _randCount = Random.Range(0, animalWalkManager.home2WalkPositions.Length);
+                    myAgent.SetDestination(animalWalkManager.home2WalkPositions[_randCount].position);
                 }
                 else if (HouseNumber.Instance.houseNumber == 3)
                 {
-                    _randCount = Random.Range(0, animalWalkManager.home1WalkPositions.Length);
-                    myAgent.SetDestination(animalWalkManager.home1WalkPositions[_randCount].position);
+                    _randCount = Random.Range(0, animalWalkManager.home3WalkPositions.Length);
+                    myAgent.SetDestination(animalWalkManager.home3WalkPositions[_randCount].position);
                 }
                 else if (HouseNumber.Instance.houseNumber == 4)
                 {
-                    _randCount = Random.Range(0, animalWalkManager.home1WalkPositions.Length);
-                    myAgent.SetDestination(animalWalkManager.home1WalkPositions[_randCount].position);
+                    _randCount = Random.Range(0, animalWalkManager.home4WalkPositions.Length);
+                    myAgent.SetDestination(animalWalkManager.home4WalkPositions[_randCount].position);
                 }
                 else if (HouseNumber.Instance.houseNumber == 5)
                 {
-                    _randCount = Random.Range(0, animalWalkManager.home1WalkPositions.Length);
-                    myAgent.SetDestination(animalWalkManager.home1WalkPositions[_randCount].position);
+                    _randCount = Random.Range(0, animalWalkManager.home5WalkPositions.Length);
+                    myAgent.SetDestination(animalWalkManager.home5WalkPositions[_randCount].position);
                 }
                 else
                 {
@@ -129,6 +129,22 @@ public class Dog : MonoBehaviour
             {
                 myAgent.SetDestination(animalWalkManager.home1SleepPosition.position);
             }
+            else if (HouseNumber.Instance.houseNumber == 2)
+            {
+                myAgent.SetDestination(animalWalkManager.home2SleepPosition.position);
+            }
+            else if (HouseNumber.Instance.houseNumber == 3)
+            {
+                myAgent.SetDestination(animalWalkManager.home3SleepPosition.position);
+            }
+            else if (HouseNumber.Instance.houseNumber == 4)
+            {
+                myAgent.SetDestination(animalWalkManager.home4SleepPosition.position);
+            }
+            else if (HouseNumber.Instance.houseNumber == 5)
+            {
+                myAgent.SetDestination(animalWalkManager.home5SleepPosition.position);
+            }
             dogControl = DogControl.Sleep;
             speed = Random.value > 0.6f ? runSpeed : walkSpeed;
         }
@@ -148,23 +164,23 @@ public class Dog : MonoBehaviour
             }
             else if (HouseNumber.Instance.houseNumber == 2)
             {
-                _randCount = Random.Range(0, animalWalkManager.home1WalkPositions.Length);
-                myAgent.SetDestination(animalWalkManager.home1WalkPositions[_randCount].position);
+                _randCount = Random.Range(0, animalWalkManager.home2WalkPositions.Length);
+                myAgent.SetDestination(animalWalkManager.home2WalkPositions[_randCount].position);
             }
             else if (HouseNumber.Instance.houseNumber == 3)
             {
-                _randCount = Random.Range(0, animalWalkManager.home1WalkPositions.Length);
-                myAgent.SetDestination(animalWalkManager.home1WalkPositions[_randCount].position);
+                _randCount = Random.Range(0, animalWalkManager.home3WalkPositions.Length);
+                myAgent.SetDestination(animalWalkManager.home3WalkPositions[_randCount].position);
             }
             else if (HouseNumber.Instance.houseNumber == 4)
             {
-                _randCount = Random.Range(0, animalWalkManager.home1WalkPositions.Length);
-                myAgent.SetDestination(animalWalkManager.home1WalkPositions[_randCount].position);
+                _randCount = Random.Range(0, animalWalkManager.home4WalkPositions.Length);
+                myAgent.SetDestination(animalWalkManager.home4WalkPositions[_randCount].position);
             }
             else if (HouseNumber.Instance.houseNumber == 5)
             {
-                _randCount = Random.Range(0, animalWalkManager.home1WalkPositions.Length);
-                myAgent.SetDestination(animalWalkManager.home1WalkPositions[_randCount].position);
+                _randCount = Random.Range(0, animalWalkManager.home5WalkPositions.Length);
+                myAgent.SetDestination(animalWalkManager.home5WalkPositions[_randCount].position);
             }
             else
             {
@@ -529,7 +545,7 @@ public class Dog : MonoBehaviour
     {
         if(dogControl != DogControl.Dance)
         {
-            if (dogControl != DogControl.Sleep)
+            if (dogControl != DogControl.Sleep && dogControl != DogControl.Dead)
             {
                 dogControl = DogControl.EnterCar;
             }

@@ -61,6 +61,8 @@ public class InfoManager : MonoBehaviour
                 moneyTxt.text = infoValue.ToString();
             }
         }
+        CancelInvoke();
+        verticalLayoutGroup.enabled = true;
         Invoke("closeverticalayout", 0.25f);
         Invoke("closeAllOpenInfos", 4);
     }

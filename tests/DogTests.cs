@@ -197,6 +197,22 @@ print Rex.NavMeshAgent.destination
     }
 
     [Fact]
+    public void AtHouseTwoTheDogWandersToThatHousesPositions()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Scene + @"set HouseNumber.houseNumber 2
+fill AnimalWalkManager.home2WalkPositions 1
+set AnimalWalkManager.home2WalkPositions[0].position (50, 0, 0)
+frames 1
+call DogManager.OpenDogPanel(Rex)
+call DogManager.WanderButton()
+print Rex.Dog.dogControl
+print Rex.NavMeshAgent.destination
+");
+        Assert.Equal(new[] { "Wander", "(50.00, 0.00, 0.00)" }, o);
+    }
+
+    [Fact]
     public void TheWhistleCallsTheDogOnlyWithinEarshot()
     {
         using var r = new Runner();

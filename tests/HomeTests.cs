@@ -64,6 +64,30 @@ print PlayerStats.heat
     }
 
     [Fact]
+    public void AFanBuiltAfterItsStartSpinsAndGivesTheHeatBackWhenClosed()
+    {
+        using var r = new Runner();
+        var o = r.Lines(@"add WorldClimateManager
+add HouseHotDegree House
+set House.HouseHotDegree.houseDegree 25
+set WorldClimateManager.currentHouseHotDegree House
+add Parts Fan
+add FanRotator Fan
+set Fan.FanRotator.ventDegree 3
+set Fan.FanRotator.speedY 90
+wait 1.1
+set Fan.Parts.builded true
+call Fan.FanRotator.BuildCompleted()
+print House.HouseHotDegree.houseDegree
+frames 60
+print Fan.FanRotator.rotateObj.eulerAngles
+call Fan.FanRotator.CloseVent()
+print House.HouseHotDegree.houseDegree
+");
+        Assert.Equal(new[] { "22", "(0.00, 90.00, 0.00)", "25" }, o);
+    }
+
+    [Fact]
     public void ARunningPcWarmsTheHouseUntilItIsShutDown()
     {
         using var r = new Runner();

@@ -21,6 +21,7 @@ public class Sleeping : MonoBehaviour
 
     private void OnEnable()
     {
+        CancelInvoke("NewTxt");
         newInfo = true;
 
         if (PlayerPrefs.GetString("language") == "english")

@@ -31,6 +31,7 @@ public class FanRotator : MonoBehaviour
 
     public void BuildCompleted()
     {
+        openFan = true;
         if (ventDegree > 0 && WorldClimateManager.Instance.currentHouseHotDegree != null)
         {
             WorldClimateManager.Instance.currentHouseHotDegree.houseDegree -= ventDegree;

@@ -58,6 +58,7 @@ public class OpenGasolinePanel : MonoBehaviour
 
     public void Fuel()
     {
+        if (fuelSlider.value <= 0) return;
         if (PlayerPrefs.GetFloat("money") >= totalFuelPrice)
         {
             currentCar.fuel += fuelSlider.value;
