@@ -195,7 +195,7 @@ public class Ops : MonoBehaviour
         {
             if(bitrateInputField.text.Length >=1 )
             {
-                if(float.Parse(bitrateInputField.text) >= 100)
+                if(float.TryParse(bitrateInputField.text, out float startBit) && startBit >= 100)
                 {
                     if(PlayerStats.Instance.energy >= 20)
                     {
@@ -481,7 +481,7 @@ public class Ops : MonoBehaviour
     {
         yield return new WaitForSeconds(Random.Range(1f, 3f));
 
-        if(diff < 10 && diff > -10)
+        if(diff <= 10 && diff > -10)
         {
             droppedFrames.text = "0(%0)";
         }
@@ -688,7 +688,7 @@ public class Ops : MonoBehaviour
             startStreamButton.SetActive(false);
             stopStreamButton.SetActive(true);
 
-            float bit = float.Parse(bitrateInputField.text);
+            float.TryParse(bitrateInputField.text, out float bit);
 
             if(bit > internetManager.currenUploadSpeed*1000)
             {
@@ -702,7 +702,7 @@ public class Ops : MonoBehaviour
             {
                 dropImage.color = noDropColor;
             }
-            else if(diff > 50)
+            else if(diff > 10)
             {
                 dropImage.color = noDropColor;
             }

@@ -157,6 +157,40 @@ call AverageViewer.SaveAverageViewer()
     }
 
     [Fact]
+    public void ANonNumericBitrateDoesNotHaltTheRunningStream()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Studio + @"set Ops.energyMinusCounter 1
+call Ops.StartStream()
+frames 1
+print PlayerStats.energy
+set Ops.bitrateInputField.text abc
+frames 60
+print PlayerStats.energy
+set Ops.bitrateInputField.text 
+frames 60
+print PlayerStats.energy
+");
+        Assert.Equal(3, o.Length);
+        Assert.True(float.Parse(o[0]) > float.Parse(o[1]) && float.Parse(o[1]) > float.Parse(o[2]));
+    }
+
+    [Fact]
+    public void FollowersStillRiseAboveAHundredFramesASecond()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Studio + @"set BlenderShowAds.totalFollowers 15
+set Time.frameTime 0.008
+seed 1
+frames 1
+call Ops.StartStream()
+wait 31
+print BlenderShowAds.totalFollowers
+");
+        Assert.True(int.Parse(o[0]) > 15);
+    }
+
+    [Fact]
     public void TheHudShortensLargeCounts()
     {
         using var r = new Runner();

@@ -486,7 +486,7 @@ public class StreamManager : MonoBehaviour
 
 
 
-            BlenderShowAds.Instance.totalFollowers = (int)Mathf.MoveTowards(BlenderShowAds.Instance.totalFollowers, targetFollowers, Time.deltaTime * 100);
+            BlenderShowAds.Instance.totalFollowers = (int)Mathf.MoveTowards(BlenderShowAds.Instance.totalFollowers, targetFollowers, Time.deltaTime * 100 < 1 ? 1 : Time.deltaTime * 100);
 
 
             if (BlenderShowAds.Instance.totalFollowers >= 1000 && BlenderShowAds.Instance.totalFollowers <= 9999)
@@ -503,7 +503,7 @@ public class StreamManager : MonoBehaviour
             }
             else if (BlenderShowAds.Instance.totalFollowers >= 1000000)
             {
-                totalfollowers.text = BlenderShowAds.Instance.totalFollowers.ToString().Substring(0, 1) + "." + BlenderShowAds.Instance.totalFollowers.ToString().Substring(1, 1) + "M";
+                totalfollowers.text = BlenderShowAds.Instance.totalFollowers / 1000000 + "." + BlenderShowAds.Instance.totalFollowers / 100000 % 10 + "M";
             }
             else
             {
@@ -623,7 +623,7 @@ public class StreamManager : MonoBehaviour
         {
             _donateValue = Random.Range(1, 50);
         }
-        else if (liveViewerCount > 5000)
+        else if (liveViewerCount >= 5000)
         {
             _donateValue = Random.Range(1, 100);
         }

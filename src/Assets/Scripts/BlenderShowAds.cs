@@ -400,7 +400,7 @@ public class BlenderShowAds : MonoBehaviour
             }
         }
 
-        if (blenderLevel >= 16)
+        if (blenderLevel == 16)
         {
             subsGoals = 10000;
             if (totalSubs >= subsGoals)

@@ -17,7 +17,7 @@ public class Bilboard : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("bilboardCounter" + value) >= 1)
         {
-            SetBilboard(PlayerPrefs.GetString("bilboardChannelname"), PlayerPrefs.GetString("bilboardAdsMessage"), PlayerPrefs.GetInt("bilboardCounter" + value));
+            SetBilboard(PlayerPrefs.GetString("bilboardChannelname" + value), PlayerPrefs.GetString("bilboardAdsMessage" + value), PlayerPrefs.GetInt("bilboardCounter" + value));
         }
         else
         {
@@ -39,8 +39,8 @@ public class Bilboard : MonoBehaviour
 
         channelNameTxt.text = _channelName.ToString();
         adsMessageTxt.text = _adsMessage.ToString();
-        PlayerPrefs.SetString("bilboardChannelname", _channelName);
-        PlayerPrefs.SetString("bilboardAdsMessage", _adsMessage);
+        PlayerPrefs.SetString("bilboardChannelname" + value, _channelName);
+        PlayerPrefs.SetString("bilboardAdsMessage" + value, _adsMessage);
         bilboardUsedDay = bilboardDay;
 
         PlayerPrefs.SetInt("bilboardCounter" + value, bilboardDay);

@@ -23,7 +23,7 @@ public class PublishedVideo : MonoBehaviour
     {
         day++;
         dayTxt.text = day.ToString();
-        int videoEearningBasePrice = 0;
+        float videoEearningBasePrice = 0;
         if (BlenderShowAds.Instance.totalFollowers < 100)
         {
             videoEearningBasePrice = 3;
@@ -75,7 +75,7 @@ public class PublishedVideo : MonoBehaviour
 
         if (float.Parse(videohourTxt.text.Substring(0, 1)) < 1 && day < 5)
         {
-            videoEearningBasePrice = (int)(videoEearningBasePrice * 0.1f);
+            videoEearningBasePrice = videoEearningBasePrice * 0.1f;
         }
         if (day == 1)
         {

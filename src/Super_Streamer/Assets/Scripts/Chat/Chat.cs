@@ -172,7 +172,7 @@ public class Chat : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
         {
             isSub = true;
         }
-        else if (PlayerPrefs.GetInt("totalsubs") > 2 && PlayerPrefs.GetInt("totalsubs") < 6)
+        else if (PlayerPrefs.GetInt("totalsubs") >= 1 && PlayerPrefs.GetInt("totalsubs") < 6)
         {
             float d = UnityEngine.Random.value;
 
@@ -181,7 +181,7 @@ public class Chat : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
                 isSub = true;
             }
         }
-        else if (PlayerPrefs.GetInt("totalsubs") > 6 && PlayerPrefs.GetInt("totalsubs") < 10)
+        else if (PlayerPrefs.GetInt("totalsubs") >= 6 && PlayerPrefs.GetInt("totalsubs") < 10)
         {
             float d = UnityEngine.Random.value;
 
@@ -190,7 +190,7 @@ public class Chat : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
                 isSub = true;
             }
         }
-        else if (PlayerPrefs.GetInt("totalsubs") > 10 && PlayerPrefs.GetInt("totalsubs") < 20)
+        else if (PlayerPrefs.GetInt("totalsubs") >= 10 && PlayerPrefs.GetInt("totalsubs") < 20)
         {
             float d = UnityEngine.Random.value;
 
@@ -199,7 +199,7 @@ public class Chat : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
                 isSub = true;
             }
         }
-        else if (PlayerPrefs.GetInt("totalsubs") > 20 && PlayerPrefs.GetInt("totalsubs") < 50)
+        else if (PlayerPrefs.GetInt("totalsubs") >= 20 && PlayerPrefs.GetInt("totalsubs") < 50)
         {
             float d = UnityEngine.Random.value;
 
@@ -208,7 +208,7 @@ public class Chat : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
                 isSub = true;
             }
         }
-        else if (PlayerPrefs.GetInt("totalsubs") > 50 && PlayerPrefs.GetInt("totalsubs") < 100)
+        else if (PlayerPrefs.GetInt("totalsubs") >= 50 && PlayerPrefs.GetInt("totalsubs") < 100)
         {
             float d = UnityEngine.Random.value;
 
@@ -217,7 +217,7 @@ public class Chat : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
                 isSub = true;
             }
         }
-        else if (PlayerPrefs.GetInt("totalsubs") > 100 && PlayerPrefs.GetInt("totalsubs") < 200)
+        else if (PlayerPrefs.GetInt("totalsubs") >= 100 && PlayerPrefs.GetInt("totalsubs") < 200)
         {
             float d = UnityEngine.Random.value;
 
