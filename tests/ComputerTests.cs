@@ -453,6 +453,30 @@ print Avest.startScanBtn.interactable
     }
 
     [Fact]
+    public void TheAntivirusScanGoesOnFindingAfterItsPanelWasClosedAndOpened()
+    {
+        using var r = new Runner();
+        var o = r.Lines(English + CaseOnDesk + @"call PlayerPrefs.SetInt(totalviruscount, 40)
+set PC.Case.hdd1CurrentCapacity 5
+add ComputerPanel
+set ComputerPanel.currentTable Desk
+add Avest
+call Avest.selectedD.SetActive(false)
+seed 3
+call Avest.LoadVirus()
+frames 1
+call Avest.StartScan()
+wait 1
+call Avest.gameObject.SetActive(false)
+call Avest.gameObject.SetActive(true)
+wait 30
+print Avest.startScan
+print Avest.foundVirusTxt.text
+");
+        Assert.Equal(new[] { "False", "20" }, o);
+    }
+
+    [Fact]
     public void AHackScreenPopsUpAtTenVirusesAndTheFourSecretLettersWinIt()
     {
         using var r = new Runner();

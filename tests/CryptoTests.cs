@@ -41,6 +41,43 @@ print CryptoExchange.moneyTxt.text
     }
 
     [Fact]
+    public void APartlyTypedAmountCountsAsNoneWhileBuyingAndSelling()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Coin + @"add SellCoin
+set Coin.amount.text 2
+frames 1
+set Coin.amount.text .
+frames 1
+print Coin.totalAmountTxt.text
+print Coin.buyBtn.interactable
+call PlayerPrefs.SetFloat(coinbtc, 2)
+set SellCoin.amountInput.text 1
+frames 1
+set SellCoin.amountInput.text -
+frames 1
+print SellCoin.sellButton.interactable
+");
+        Assert.Equal(new[] { "0,00$", "False", "False" }, o);
+    }
+
+    [Fact]
+    public void MiningKeepsAddingToALargeBalance()
+    {
+        using var r = new Runner();
+        var o = r.Lines(@"add Parts Miner
+add BTCMiner Miner
+add MinerManager
+call MinerManager.minerCodePanel.SetActive(false)
+call PlayerPrefs.SetFloat(coinbtc, 8)
+call MinerManager.AddMiner()
+wait 10
+call PlayerPrefs.GetFloat(coinbtc)
+");
+        Assert.Equal(new[] { "8.00022" }, o);
+    }
+
+    [Fact]
     public void EachSleepMovesTheCoinPriceAndTurnsItBackAtItsBounds()
     {
         using var r = new Runner();
@@ -110,6 +147,6 @@ release E
 frames 1
 print MinerManager.devicesTxt.text
 ");
-        Assert.Equal(new[] { "4.0", "0.00039999673", "1", "True", "You must enter a defined code", "True", "False", "False", "6.2", "2", "1" }, o);
+        Assert.Equal(new[] { "4.0", "0.0004", "1", "True", "You must enter a defined code", "True", "False", "False", "6.2", "2", "1" }, o);
     }
 }

@@ -59,4 +59,24 @@ print FastNetPage.allNetPackages[0].buyBtn.interactable
 ");
         Assert.Equal(new[] { "50 Mpbs", "10 Mpbs", "False" }, o);
     }
+
+    [Fact]
+    public void APackageLoadedBeforeAnyDayPassedIsBilledAfterFourDays()
+    {
+        using var r = new Runner();
+        var o = r.Lines(BillTests.Scene + @"call PlayerPrefs.SetInt(netbillprice, 40)
+add InternetManager
+add HouseNumber
+add FastNetPage
+frames 1
+call FastNetPage.LoadNetPackage()
+call FastNetPage.NextDayUpdates()
+call FastNetPage.NextDayUpdates()
+call FastNetPage.NextDayUpdates()
+print BillManager.bills.Count
+call FastNetPage.NextDayUpdates()
+print BillManager.bills.Count
+");
+        Assert.Equal(new[] { "0", "1" }, o);
+    }
 }

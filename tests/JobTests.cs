@@ -32,6 +32,14 @@ call PlayerPrefs.GetFloat(cardmoney)
         Assert.Equal(new[] { "The entered key must start with \"Code \"", "$33.75", "124.75" }, o[^3..]);
     }
 
+    [Fact]
+    public void EnterPressedAgainWhileARoundIsCheckedCountsOnce()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Coding("Code X\nkey Return\nframes 1") + "frames 1\nprint CodingFreelance.jobCountTxt.text\n");
+        Assert.Equal("2/5", o[^1]);
+    }
+
     const string JobKingScene = @"call PlayerPrefs.SetString(language, english)
 add AudioManager
 add JobKing

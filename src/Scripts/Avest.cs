@@ -55,6 +55,7 @@ public class Avest : MonoBehaviour
     void OnEnable()
     {
         myCase = computerPanel.currentTable._case.GetComponent<Case>();
+        virusProcess = false;
     }
 
     void Update()

@@ -10,7 +10,7 @@ public class Tax : MonoBehaviour
     public int taxDayCheck =4;
     private void Start()
     {
-        if(PlayerPrefs.GetFloat("taxvalue")>=1)
+        if(PlayerPrefs.GetFloat("taxvalue")>0)
         {
             taxvalue = PlayerPrefs.GetFloat("taxvalue");
             saltTaxValue = PlayerPrefs.GetFloat("salttaxvalue");

@@ -167,6 +167,7 @@ public class WorkersPage : MonoBehaviour
         }else
         {
             workingDays = 0;
+            PlayerPrefs.SetInt("workingdaysformod", workingDays);
         }
     }
 

@@ -25,6 +25,7 @@ public class MinerManager : MonoBehaviour
     public TMP_InputField codeInput;
     public GameObject minerCodePanel;
     public BTCMiner currentMiner;
+    float minedCoin;
 
     public void IncludedBtn()
     {
@@ -81,7 +82,10 @@ public class MinerManager : MonoBehaviour
         if (totalPower > 0)
         {
             pickaxeicon.SetActive(true);
-            PlayerPrefs.SetFloat("coinbtc", PlayerPrefs.GetFloat("coinbtc") + (totalPower * Time.deltaTime * 0.00001f));
+            minedCoin += totalPower * Time.deltaTime * 0.00001f;
+            float _coin = PlayerPrefs.GetFloat("coinbtc");
+            PlayerPrefs.SetFloat("coinbtc", _coin + minedCoin);
+            minedCoin -= PlayerPrefs.GetFloat("coinbtc") - _coin;
         }
         else
             pickaxeicon.SetActive(false);

@@ -58,7 +58,7 @@ public class CodingFreelance : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter))
         {
-            if (!string.IsNullOrEmpty(codeinput.text))
+            if (codeinput.interactable && !string.IsNullOrEmpty(codeinput.text))
             {
                 if (codeinput.text == "Code " + currentCode)
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using NaughtyAttributes;
@@ -46,9 +47,9 @@ public class Coin : MonoBehaviour
     {
         priceTxt.text = coinPrice.ToString("F2") + "$";
 
-        if (!string.IsNullOrEmpty(amount.text))
+        if (float.TryParse(amount.text, NumberStyles.Float, null, out float _amount))
         {
-            totalAmount = float.Parse(amount.text) * coinPrice;
+            totalAmount = _amount * coinPrice;
         }
         else totalAmount = 0;
 

@@ -1,3 +1,4 @@
+using System.Globalization;
 using NaughtyAttributes;
 using TMPro;
 using UnityEngine;
@@ -25,8 +26,8 @@ public class SellCoin : MonoBehaviour {
         
         totalAmount.text = sellPrices.ToString("F2") + "$";
 
-        if (!string.IsNullOrEmpty(amountInput.text)) {
-            sellPrices = float.Parse(amountInput.text) * price;
+        if (float.TryParse(amountInput.text, NumberStyles.Float, null, out float amount)) {
+            sellPrices = amount * price;
         }
         else {
             sellPrices = 0f;

@@ -76,7 +76,7 @@ public class FastNetPage : MonoBehaviour{
           }
         }
 
-        if (NetBillPrice >= 1)
+        if (NetBillPrice >= 1 && PlayerPrefs.HasKey("currentDayForPayBill"))
         {
           currentDayForPayBill = PlayerPrefs.GetInt("currentDayForPayBill");
         }
