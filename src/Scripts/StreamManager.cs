@@ -474,7 +474,7 @@ public class StreamManager : MonoBehaviour
             }
             else if (liveViewerCount >= 1000000)
             {
-                liveViewerTxt.text = liveViewerCount.ToString().Substring(0, 1) + "." + liveViewerCount.ToString().Substring(1, 1) + "M";
+                liveViewerTxt.text = liveViewerCount / 1000000 + "." + liveViewerCount / 100000 % 10 + "M";
             }
             else
             {
@@ -526,7 +526,7 @@ public class StreamManager : MonoBehaviour
             }
             else if (BlenderShowAds.Instance.totalSubs >= 1000000)
             {
-                subCountTxt.text = BlenderShowAds.Instance.totalSubs.ToString().Substring(0, 1) + "." + BlenderShowAds.Instance.totalSubs.ToString().Substring(1, 1) + "M";
+                subCountTxt.text = BlenderShowAds.Instance.totalSubs / 1000000 + "." + BlenderShowAds.Instance.totalSubs / 100000 % 10 + "M";
             }
             else
             {
