@@ -20,6 +20,12 @@ namespace UnityEngine.AI
             get { return hasPath ? Vector3.Distance(transform.position, m_Destination) : 0f; }
         }
 
+        // The path is computed at once, so it is never pending.
+        public bool pathPending
+        {
+            get { return false; }
+        }
+
         public bool SetDestination(Vector3 target)
         {
             destination = target;

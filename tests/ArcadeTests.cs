@@ -275,4 +275,27 @@ print allEnemies0.MitcherEnemy.myAgent.destination
             "{land: True, horizontal: 0, vertical: 0, run: False, jump: True, attackNumber: 2, attack: False, kick: True}",
             "70", "100", "True", "(0.00, 0.00, 30.00)" }, o);
     }
+
+    [Fact]
+    public void AMitcherEnemyWithOnePatrolPointWaitsThereAndTheGameGoesOn()
+    {
+        using var r = new Runner();
+        var o = r.Lines(@"add Camera Screen
+add ManuelCameraRenderer Screen
+add MitcherPlayer Hero
+set Hero.transform.position (0,0,100)
+add NavMeshAgent Enemy
+add MitcherEnemy Enemy
+set Enemy.MitcherEnemy.myAgent Enemy
+set Enemy.MitcherEnemy.player Hero
+set Enemy.MitcherEnemy.walkSpeed 1
+set Enemy.MitcherEnemy.runSpeed 4
+fill Enemy.MitcherEnemy.outsideCastlePositions 1
+set outsideCastlePositions0.transform.position (0,0,3)
+seed 1
+wait 8
+print Enemy.NavMeshAgent.destination
+");
+        Assert.Equal(new[] { "(0.00, 0.00, 3.00)" }, o);
+    }
 }

@@ -44,6 +44,25 @@ print PlayerStats.hunger
         Assert.InRange(float.Parse(o[9]), 41, 45);
     }
 
+    [Fact]
+    public void AFastClockStillTurnsTheHour()
+    {
+        using var r = new Runner();
+        var o = r.Lines(@"add PlayerStats
+add TimeManager
+fill Streams.streamList 1 Streames
+fill Streams.streamerPersons 1
+set TimeManager.time 6.59
+set TimeManager.timeCounter 1.8
+set PlayerStats.hunger 50
+frames 1
+print TimeManager.time
+print PlayerStats.hunger
+");
+        Assert.Equal("7", o[0]);
+        Assert.InRange(float.Parse(o[1]), 41, 45);
+    }
+
     // The objects SaveManager reaches through X.Instance (the rest the runner adds as a scene would).
     const string SaveScene = @"add AverageViewer
 add BlenderShowAds

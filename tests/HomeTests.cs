@@ -64,6 +64,24 @@ print PlayerStats.heat
     }
 
     [Fact]
+    public void TheClimatePanelOpensAndClosesForARunningAirConditionerOutsideAnyHouse()
+    {
+        using var r = new Runner();
+        var o = r.Lines(@"add AudioManager
+add ClimateManager
+add WorldClimateManager
+add Climate Aircon
+set Aircon.Climate.climateOn true
+set WorldClimateManager.currentHouseHotDegree null
+frames 1
+call ClimateManager.SetClimate(Aircon)
+call ClimateManager.CloseClimatePanel()
+print ClimateManager.statusOn.gameObject.activeSelf
+");
+        Assert.Equal(new[] { "True" }, o);
+    }
+
+    [Fact]
     public void ARunningPcWarmsTheHouseUntilItIsShutDown()
     {
         using var r = new Runner();

@@ -23,8 +23,10 @@ public sealed class Runner : IDisposable
         using var p = Process.Start(psi)!;
         p.StandardInput.Write(script);
         p.StandardInput.Close();
-        string output = p.StandardOutput.ReadToEnd();
-        p.WaitForExit();
+        var read = p.StandardOutput.ReadToEndAsync();
+        // A script that hangs the game is ended after two minutes, and its test fails on what was printed by then.
+        if (!p.WaitForExit(120000)) p.Kill(true);
+        string output = read.Result;
         return output;
     }
 

@@ -92,6 +92,42 @@ print Dancer.NavMeshAgent.destination
     }
 
     [Fact]
+    public void ADancerWithOnePointWaitsThereAndTheGameGoesOn()
+    {
+        using var r = new Runner();
+        var o = r.Lines(@"add NavMeshAgent Dancer
+add Animator Dancer
+add Stripper Dancer
+set Dancer.Stripper.myAgent Dancer
+set Dancer.Stripper.myAnim Dancer
+fill Dancer.Stripper.walkPositions 1
+set Dancer.Stripper.walkPositions[0].position (4, 0, 0)
+seed 1
+wait 12
+print Dancer.NavMeshAgent.destination
+");
+        Assert.Equal(new[] { "(4.00, 0.00, 0.00)" }, o);
+    }
+
+    [Fact]
+    public void TheTalkingCameraTurnsTheShortWayPastNorth()
+    {
+        using var r = new Runner();
+        var o = r.Lines(@"add TalkingCameraParent TalkCamRig
+set TalkCamRig.TalkingCameraParent.lookSpeed 90
+set TalkCamRig.transform.eulerAngles (0, 350, 0)
+set TalkCamRig.TalkingCameraParent.goCameraPosition.eulerAngles (0, 10, 0)
+frames 6
+print TalkCamRig.transform.eulerAngles.y
+wait 1
+print TalkCamRig.transform.eulerAngles.y
+");
+        // 90 degrees a second: 9 in six frames, from 350 on past 0, not back through 180.
+        Assert.InRange(float.Parse(o[0]), 358.9f, 359.1f);
+        Assert.InRange(float.Parse(o[1]), 9.9f, 10.1f);
+    }
+
+    [Fact]
     public void ATalkMovesToTheTalkingCameraFreezesThePlayerOffersAnswersAndGivesControlBack()
     {
         using var r = new Runner();

@@ -36,7 +36,7 @@ public class Stripper : MonoBehaviour
             myAnim.SetBool("walk", false);
         }
 
-        if(myAgent.remainingDistance < 1)
+        if(!myAgent.pathPending && myAgent.remainingDistance < 1)
         {
             if (speed != stopSpeed)
             {
@@ -48,7 +48,7 @@ public class Stripper : MonoBehaviour
     public void NewDestination()
     {
         int oldRand = randCount;
-        while (oldRand == randCount)
+        while (oldRand == randCount && walkPositions.Length > 1)
         {
             randCount = Random.Range(0, walkPositions.Length);
         }

@@ -21,7 +21,6 @@ public class BootScreen : MonoBehaviour
         while (!videoPlayer.isPrepared)
         {
             yield return waitTime;
-            break;
         }
         rawImage.texture = videoPlayer.texture;
         videoPlayer.Play();

@@ -60,7 +60,7 @@ public class ClimateManager : MonoBehaviour
 
     public void CloseClimatePanel()
     {
-        if (currentClimate.climateOn)
+        if (currentClimate.climateOn && WorldClimateManager.Instance.currentHouseHotDegree != null)
         {
             WorldClimateManager.Instance.currentHouseHotDegree.houseDegree += currentClimate.hottnestEffectValue;
         }
@@ -103,7 +103,10 @@ public class ClimateManager : MonoBehaviour
             statusOff.gameObject.SetActive(false);
             statusOn.gameObject.SetActive(true);
 
-            WorldClimateManager.Instance.currentHouseHotDegree.houseDegree += (currentClimate.hottnestEffectValue * - 1);
+            if (WorldClimateManager.Instance.currentHouseHotDegree != null)
+            {
+                WorldClimateManager.Instance.currentHouseHotDegree.houseDegree += (currentClimate.hottnestEffectValue * - 1);
+            }
         }
         else
         {

@@ -29,123 +29,123 @@ public class TimeManager : MonoBehaviour
         time += Time.deltaTime*timeCounter;
         awakeTime += Time.deltaTime * timeCounter;
 
-        if(time >=0.60 && time<=0.611f)
+        if(time >=0.60 && time<1)
         {
             time = 1;
             OneHourPassed();
         }
-        else if (time >= 1.60 && time <= 1.611f)
+        else if (time >= 1.60 && time < 2)
         {
             time = 2;
             OneHourPassed();
         }
-        else if (time >= 2.60 && time <= 2.611f)
+        else if (time >= 2.60 && time < 3)
         {
             time = 3;
             OneHourPassed();
         }
-        else if (time >= 3.60 && time <= 3.611f)
+        else if (time >= 3.60 && time < 4)
         {
             time = 4;
             OneHourPassed();
         }
-        else if (time >= 4.60f && time <= 4.611f)
+        else if (time >= 4.60f && time < 5)
         {
             time = 5;
             OneHourPassed();
         }
-        else if (time >= 5.60f && time <= 5.611f)
+        else if (time >= 5.60f && time < 6)
         {
             time = 6;
             OneHourPassed();
         }
-        else if (time >= 6.60 && time <= 6.611f)
+        else if (time >= 6.60 && time < 7)
         {
             time = 7;
             OneHourPassed();
         }
-        else if (time >= 7.60 && time <= 7.611f)
+        else if (time >= 7.60 && time < 8)
         {
             time = 8;
             OneHourPassed();
         }
-        else if (time >= 8.60 && time <= 8.611f)
+        else if (time >= 8.60 && time < 9)
         {
             time = 9;
             OneHourPassed();
         }
-        else if (time >= 9.60 && time <= 9.611f)
+        else if (time >= 9.60 && time < 10)
         {
             time = 10;
             OneHourPassed();
 
         }
-        else if (time >= 10.60 && time <= 10.611f)
+        else if (time >= 10.60 && time < 11)
         {
             time = 11;
             OneHourPassed();
         }
-        else if (time >= 11.60 && time <= 11.611f)
+        else if (time >= 11.60 && time < 12)
         {
             time = 12;
             OneHourPassed();
         }
-        else if (time >= 12.60 && time <= 12.611f)
+        else if (time >= 12.60 && time < 13)
         {
             time = 13;
             OneHourPassed();
         }
-        else if (time >= 13.60 && time <= 13.611f)
+        else if (time >= 13.60 && time < 14)
         {
             time = 14;
             OneHourPassed();
         }
-        else if (time >= 14.60 && time <= 14.611f)
+        else if (time >= 14.60 && time < 15)
         {
             time = 15;
             OneHourPassed();
         }
-        else if (time >= 15.60 && time <= 15.611f)
+        else if (time >= 15.60 && time < 16)
         {
             time = 16;
             OneHourPassed();
         }
-        else if (time >= 16.60 && time <= 16.611f)
+        else if (time >= 16.60 && time < 17)
         {
             time = 17;
             OneHourPassed();
         }
-        else if (time >= 17.60 && time <= 17.611f)
+        else if (time >= 17.60 && time < 18)
         {
             time = 18;
             OneHourPassed();
         }
-        else if (time >= 18.60 && time <= 18.611f)
+        else if (time >= 18.60 && time < 19)
         {
             time = 19;
             OneHourPassed();
         }
-        else if (time >= 19.60 && time <= 19.611f)
+        else if (time >= 19.60 && time < 20)
         {
             time = 20;
             OneHourPassed();
         }
-        else if (time >= 20.60 && time <= 20.611f)
+        else if (time >= 20.60 && time < 21)
         {
             time = 21;
             OneHourPassed();
         }
-        else if (time >= 21.60 && time <= 21.611f)
+        else if (time >= 21.60 && time < 22)
         {
             time = 22;
             OneHourPassed();
         }
-        else if (time >= 22.60 && time <= 22.611f)
+        else if (time >= 22.60 && time < 23)
         {
             time = 23;
             OneHourPassed();
         }
-        else if (time >= 23.60 && time <= 23.611f)
+        else if (time >= 23.60 && time < 24)
         {
             time = 0;
             OneHourPassed();
@@ -173,47 +173,47 @@ public class TimeManager : MonoBehaviour
         phoneTimeTxt.text = timeStr;
 
 
-        if (awakeTime >= 0.60 && awakeTime <= 0.6111f)
+        if (awakeTime >= 0.60 && awakeTime < 1)
         {
             awakeTime = 1;
         }
-        else if (awakeTime >= 1.60 && awakeTime <= 1.6111f)
+        else if (awakeTime >= 1.60 && awakeTime < 2)
         {
             awakeTime = 2;
         }
-        else if (awakeTime >= 2.60 && awakeTime <= 2.6111f)
+        else if (awakeTime >= 2.60 && awakeTime < 3)
         {
             awakeTime = 3;
         }
-        else if (awakeTime >= 3.60 && awakeTime <= 3.6111f)
+        else if (awakeTime >= 3.60 && awakeTime < 4)
         {
             awakeTime = 4;
         }
-        else if (awakeTime >= 4.60f && awakeTime <= 4.6111f)
+        else if (awakeTime >= 4.60f && awakeTime < 5)
         {
             awakeTime = 5;
         }
-        else if (awakeTime >= 5.60f && awakeTime <= 5.6111f)
+        else if (awakeTime >= 5.60f && awakeTime < 6)
         {
             awakeTime = 6;
         }
-        else if (awakeTime >= 6.60 && awakeTime <= 6.6111f)
+        else if (awakeTime >= 6.60 && awakeTime < 7)
         {
             awakeTime = 7;
         }
-        else if (awakeTime >= 7.60 && awakeTime <= 7.6111f)
+        else if (awakeTime >= 7.60 && awakeTime < 8)
         {
             awakeTime = 8;
         }
-        else if (awakeTime >= 8.60 && awakeTime <= 8.6111f)
+        else if (awakeTime >= 8.60 && awakeTime < 9)
         {
             awakeTime = 9;
         }
-        else if (awakeTime >= 9.60 && awakeTime <= 9.6111f)
+        else if (awakeTime >= 9.60 && awakeTime < 10)
         {
             awakeTime = 10;
         }
-        else if (awakeTime >= 10.60 && awakeTime <= 10.6111f)
+        else if (awakeTime >= 10.60 && awakeTime < 11)
         {
             awakeTime = 11;
         }

@@ -9,7 +9,7 @@ public class TalkingCameraParent : MonoBehaviour
         if(goCameraPosition != null)
         {
             transform.position = Vector3.MoveTowards(transform.position, goCameraPosition.transform.position, Time.deltaTime * speed);
-            transform.eulerAngles = Vector3.MoveTowards(transform.eulerAngles, goCameraPosition.transform.eulerAngles, Time.deltaTime * lookSpeed);
+            transform.rotation = Quaternion.RotateTowards(transform.rotation, goCameraPosition.transform.rotation, Time.deltaTime * lookSpeed);
         }
     }
 }

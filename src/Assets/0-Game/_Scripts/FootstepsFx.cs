@@ -17,6 +17,11 @@ public class FootstepsFx : MonoBehaviour
     public float walkDelay;
     public float runDelay;
 
+    private void OnEnable()
+    {
+        footsfxon = true;
+    }
+
     void Update()
     {
         if (Physics.Raycast(playerLeg.position, Vector3.down, out _hit, 1f))

@@ -216,7 +216,7 @@ public class PlayerStats : MonoBehaviour
             toilet = 0;
         }
 
-        if (heat < 24 && heat > 0)
+        if (heat < 24 && heat >= 0)
         {
             heatImage.color = cold;
         }
@@ -228,7 +228,7 @@ public class PlayerStats : MonoBehaviour
         {
             heatImage.color = norm;
         }
-        else if (heat > 27 && heat < 31)
+        else if (heat >= 27 && heat < 31)
         {
             heatImage.color = hot;
         }

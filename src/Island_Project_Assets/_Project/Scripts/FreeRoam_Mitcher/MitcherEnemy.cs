@@ -178,7 +178,7 @@ public class MitcherEnemy : MonoBehaviour
     IEnumerator NewRandPosition()
     {
         int _oldPos = _randCount;
-        while (_oldPos == _randCount)
+        while (_oldPos == _randCount && (EnemyPosition == EnemyPositions.OutsideCastle ? outsideCastlePositions : insideCastlePositions).Length > 1)
         {
             if (EnemyPosition == EnemyPositions.OutsideCastle)
             {

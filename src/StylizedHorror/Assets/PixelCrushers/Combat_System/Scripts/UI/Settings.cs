@@ -173,10 +173,12 @@ public class Settings : MonoBehaviour
         }
         else if (SystemInfo.systemMemorySize >= 5000) {
             SetQuality(0);
+            qualityDropdown.value = 0;
         }
         else
         {
             SetQuality(0);
+            qualityDropdown.value = 0;
             RemoveAllGrass(true);
 
         }
