@@ -155,7 +155,7 @@ public class Dog : MonoBehaviour
         anim.SetInteger("idlecount", 0);
         int currentRand = _randCount;
 
-        while (currentRand == _randCount)
+        while (currentRand == _randCount && (HouseNumber.Instance.houseNumber switch { 2 => animalWalkManager.home2WalkPositions, 3 => animalWalkManager.home3WalkPositions, 4 => animalWalkManager.home4WalkPositions, 5 => animalWalkManager.home5WalkPositions, _ => animalWalkManager.home1WalkPositions }).Length > 1)
         {
             if (HouseNumber.Instance.houseNumber == 1)
             {

@@ -203,13 +203,19 @@ print Rex.NavMeshAgent.destination
         var o = r.Lines(Scene + @"set HouseNumber.houseNumber 2
 fill AnimalWalkManager.home2WalkPositions 1
 set AnimalWalkManager.home2WalkPositions[0].position (50, 0, 0)
+set Rex.Dog.crawlSpeed 1
+seed 1
 frames 1
 call DogManager.OpenDogPanel(Rex)
 call DogManager.WanderButton()
 print Rex.Dog.dogControl
 print Rex.NavMeshAgent.destination
+set Rex.transform.position (50, 0, 0)
+wait 11
+print Rex.NavMeshAgent.destination
 ");
-        Assert.Equal(new[] { "Wander", "(50.00, 0.00, 0.00)" }, o);
+        // With its one walk position reached, the dog picks it again after its rest and the game goes on.
+        Assert.Equal(new[] { "Wander", "(50.00, 0.00, 0.00)", "(50.00, 0.00, 0.00)" }, o);
     }
 
     [Fact]
