@@ -81,6 +81,30 @@ call PlayerPrefs.GetFloat(cardmoney)
     }
 
     [Fact]
+    public void ADealersSoftBustOnADrawnCardKeepsThatCardAndDrawsTheNextOne()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Table + "fill Blackjack.playingCards 1\n" + Aces + Bet100 + @"wait 1.2
+set Blackjack.playingCards[0].cardValue 5
+set Blackjack.playingCards[0].isA false
+wait 2
+set Blackjack.playingCards[0].cardValue 10
+call Blackjack.HitButton()
+call Blackjack.StandButton()
+set Blackjack.playingCards[0].cardValue 9
+wait 2
+set Blackjack.playingCards[0].cardValue 3
+wait 5
+print Blackjack.dealerCount
+print dealer3.BlackjackCard.cardValue
+print dealer4.activeSelf
+call PlayerPrefs.GetFloat(cardmoney)
+");
+        // The dealer's A+5 draws a 9 (25, the ace counts 1: 15), then a 3 beside it: 18 against the player's 20.
+        Assert.Equal(new[] { "18", "9", "True", "1100" }, o);
+    }
+
+    [Fact]
     public void ACaseWinsTheSkinUnderTheDetectorOpensAgainAndWarns()
     {
         using var r = new Runner();

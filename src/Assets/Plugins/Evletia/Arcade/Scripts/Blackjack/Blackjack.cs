@@ -584,7 +584,7 @@ public class Blackjack : MonoBehaviour
         if (dealerCount < 17)
         {
             yield return new WaitForSeconds(1);
-            if (dealerCard2.gameObject.activeInHierarchy)
+            if (!dealerCard3.gameObject.activeInHierarchy)
             {
                 dealerCard3.SetCard(playingCards[Random.Range(0, playingCards.Length)]);
                 if (dealerCard3.myCard.isA)
@@ -613,7 +613,7 @@ public class Blackjack : MonoBehaviour
             yield return new WaitForSeconds(1);
             if (dealerCount < 17)
             {
-                if (dealerCard3.gameObject.activeInHierarchy)
+                if (!dealerCard4.gameObject.activeInHierarchy)
                 {
                     dealerCard4.SetCard(playingCards[Random.Range(0, playingCards.Length)]);
                     if (dealerCard4.myCard.isA)
@@ -662,7 +662,7 @@ public class Blackjack : MonoBehaviour
                 yield return new WaitForSeconds(1);
                 if (dealerCount < 17)
                 {
-                    if (dealerCard4.gameObject.activeInHierarchy)
+                    if (!dealerCard5.gameObject.activeInHierarchy)
                     {
                         dealerCard5.SetCard(playingCards[Random.Range(0, playingCards.Length)]);
                         if (dealerCard5.myCard.isA)
@@ -688,7 +688,7 @@ public class Blackjack : MonoBehaviour
                             }
                         }
                     }
-                    else
+                    else if (!dealerCard4.gameObject.activeInHierarchy)
                     {
                         if (dealerCount > 21)
                         {
@@ -715,7 +715,7 @@ public class Blackjack : MonoBehaviour
                     yield return new WaitForSeconds(1);
                     if (dealerCount < 17)
                     {
-                        if (dealerCard5.gameObject.activeInHierarchy)
+                        if (!dealerCard6.gameObject.activeInHierarchy)
                         {
                             dealerCard6.SetCard(playingCards[Random.Range(0, playingCards.Length)]);
                             if (dealerCard6.myCard.isA)
@@ -764,7 +764,7 @@ public class Blackjack : MonoBehaviour
                         yield return new WaitForSeconds(1);
                         if (dealerCount < 17)
                         {
-                            if (dealerCard6.gameObject.activeInHierarchy)
+                            if (!dealerCard7.gameObject.activeInHierarchy)
                             {
                                 dealerCard7.SetCard(playingCards[Random.Range(0, playingCards.Length)]);
                                 if (dealerCard7.myCard.isA)
@@ -788,6 +788,10 @@ public class Blackjack : MonoBehaviour
                                     {
                                         EndGame();
                                     }
+                                }
+                                else
+                                {
+                                    EndGame();
                                 }
                             }
                             else
