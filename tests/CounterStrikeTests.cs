@@ -226,15 +226,55 @@ print Kill1.KillerInfo.killerTxt.text
 print Kill1.KillerInfo.deadTxt.text
 wait 70
 print CsPlayerMovement.roundTimerTxt.text
+wait 60
+print CsPlayerMovement.roundTimerTxt.text
 print CounterManager.tPoint
 print CounterManager.terorWin.activeSelf
 wait 2
 print CsPlayerMovement.money
 print Player.CsPlayerMovement.health
 ");
-        // The buy menu closes after 30 s. The terrorist behind the player sees him and hits every 1.5 s; at 2:00 the round
-        // is lost on time, and the next one pays the dead player $1000 and no $500 for surviving.
-        Assert.Equal(new[] { "Low", "Purchase period expired", "80", "0", "True", "Bob", "Zed", "0:0", "1", "True", "1800", "100" }, o);
+        // The buy menu closes after 30 s. The terrorist behind the player sees him and hits every 1.5 s. The clock counts the
+        // last minute down too; at 3:00 the round is lost on time, and the next one pays the dead player $1000 and no $500
+        // for surviving.
+        Assert.Equal(new[] { "Low", "Purchase period expired", "80", "0", "True", "Bob", "Zed", "0:58", "0:0", "1", "True", "1800", "100" }, o);
+    }
+
+    [Fact]
+    public void ABotKilledBeforeItsShotLandsDoesNotHitThePlayer()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Match + @"set Time.frameTime 0.1
+seed 7
+call CountarStrika.SwatSelected()
+call CsPlayerMovement.BuyDeagle()
+look Player
+frames 1
+" + Shoot(0) + @"look none
+print allBots0.CounterAi.health
+wait 2
+print Player.CsPlayerMovement.health
+");
+        // The low terrorist behind the player sees him and fires 1.5 s later; a deagle shot kills it first.
+        Assert.Equal(new[] { "0", "100" }, o);
+    }
+
+    [Fact]
+    public void ASingleShotIntoEmptySpaceWaitsForTheButtonsRelease()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Match + @"seed 4
+call CountarStrika.SwatSelected()
+look none
+mouse 0
+frames 1
+print Pistol.Weapon.ammo
+print Pistol.Weapon.weaponIsReady
+frames 1
+print Pistol.Weapon.weaponIsReady
+");
+        // The pistol fires once a click, whatever the shot hits: held, it fires no more until the button comes up.
+        Assert.Equal(new[] { "11", "False", "True" }, o);
     }
 
     [Fact]

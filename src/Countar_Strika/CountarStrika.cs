@@ -151,6 +151,7 @@ public class CountarStrika : MonoBehaviour
 
             if (matchFoundedTimer >= 100)
             {
+                matchFoundedTimer = 0;
                 matchFoundedPanel.SetActive(false);
                 dust2Map.SetActive(true);
                 gameRawImage.SetActive(true);

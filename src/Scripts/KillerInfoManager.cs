@@ -69,6 +69,8 @@ public class KillerInfoManager : MonoBehaviour
         else
         {
             killerInfo1.gameObject.SetActive(true);
+            killerInfo1.CancelInvoke();
+            killerInfo1.Invoke("close", 4);
 
             killerInfo1.killerTxt.text = killerName;
             killerInfo1.deadTxt.text = deadName;

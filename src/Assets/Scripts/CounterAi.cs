@@ -431,6 +431,7 @@ public class CounterAi : MonoBehaviour
 
     void FirePlayer()
     {
+        if(health >= 1)
         csPlayer.HitPlayer(botLevel,distance,this);
         firePlayer = true;
         csPlayer.source.PlayOneShot(currentWeapon.fireClip,.3f);
@@ -446,6 +447,10 @@ public class CounterAi : MonoBehaviour
 
     void NewWalkingPoint()
     {
+        if(aiDie)
+        {
+            return;
+        }
         if(csPlayer.health <= 0)
         {
             if(enemy1.health >= 1)
@@ -516,6 +521,8 @@ public class CounterAi : MonoBehaviour
             if(armor >= 1)
             {
                 armor -= Random.Range(10,50);
+                if(armor < 0)
+                armor = 0;
             }
 
             if(health <= 0)
@@ -556,6 +563,8 @@ public class CounterAi : MonoBehaviour
             if(armor >= 1)
             {
                 armor -= Random.Range(10,50);
+                if(armor < 0)
+                armor = 0;
             }
             if(health <= 0)
             {

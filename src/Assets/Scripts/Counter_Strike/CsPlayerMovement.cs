@@ -111,7 +111,7 @@ public class CsPlayerMovement : MonoBehaviour
 
         if (roundStart == true)
         {
-            if (roundMinute >= 1)
+            if (roundMinute >= 1 || roundSecond > 0)
             {
                 roundSecond -= Time.deltaTime;
 
@@ -123,7 +123,7 @@ public class CsPlayerMovement : MonoBehaviour
             }
 
 
-            if (roundSecond < 0)
+            if (roundSecond < 0 && roundMinute > 0)
             {
                 roundSecond = 60;
                 if (roundMinute > 0)

@@ -343,7 +343,7 @@ public class CounterManager : MonoBehaviour
                 }
             }
 
-            if (csPlayer.roundMinute <= 0)
+            if (gameStart && csPlayer.roundMinute <= 0 && csPlayer.roundSecond <= 0)
             {
                 if (csPlayer.isCt)
                 {

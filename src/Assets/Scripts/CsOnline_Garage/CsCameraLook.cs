@@ -88,6 +88,9 @@ public class CsCameraLook : MonoBehaviour
                                 }
 
                                 currentWeapon.muzzleFlash.SetActive(true);
+                                currentWeapon.weaponIsReady = false;
+                                reloadAnim.SetBool("attack",true);
+                                csPlayerMovement.source.PlayOneShot(currentWeapon.fireClip, 1f);
                                 
                                 if (Physics.Raycast(myCam.transform.position, myCam.transform.forward, out hit, 100f) &&
                                     hit.transform != null)
@@ -97,13 +100,8 @@ public class CsCameraLook : MonoBehaviour
                                     bullet.transform.position = hit.point;
                                     bullet.transform.rotation = Quaternion.FromToRotation(Vector3.forward, hit.normal);
                                     
-                                    currentWeapon.weaponIsReady = false;
                                     Destroy(bullet, 3f);
                                     
-                                    reloadAnim.SetBool("attack",true);
-                                    
-                                   
-                                    csPlayerMovement.source.PlayOneShot(currentWeapon.fireClip, 1f);
 
                                     if (hit.collider.CompareTag("CsEnemy"))
                                     {
@@ -173,6 +171,8 @@ public class CsCameraLook : MonoBehaviour
                             }
 
                             currentWeapon.muzzleFlash.SetActive(true);
+                            reloadAnim.SetBool("attack",true);
+                            csPlayerMovement.source.PlayOneShot(currentWeapon.fireClip, 1f);
                             if (Physics.Raycast(myCam.transform.position, myCam.transform.forward, out hit, 100f) &&
                                 hit.transform != null)
                             {
@@ -181,9 +181,6 @@ public class CsCameraLook : MonoBehaviour
                                 bullet.transform.position = hit.point;
                                 bullet.transform.rotation = Quaternion.FromToRotation(Vector3.forward, hit.normal);
                                 Destroy(bullet, 3f);
-                                reloadAnim.SetBool("attack",true);
-
-                                csPlayerMovement.source.PlayOneShot(currentWeapon.fireClip, 1f);
                                 if (hit.collider.CompareTag("CsEnemy"))
                                 {
                                     if (csPlayerMovement.isCt)
