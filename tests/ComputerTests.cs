@@ -421,16 +421,18 @@ print ChangeWebSiteTheme.img.color.r
         Assert.Equal(new[] { "allWallpapers2 (Sprite)" }, o);
     }
 
-    [Fact]
-    public void TheAntivirusScansTheChosenDiskAndClearsViruses()
-    {
-        using var r = new Runner();
-        var o = r.Lines(English + CaseOnDesk + @"call PlayerPrefs.SetInt(totalviruscount, 40)
+    const string Antivirus = English + CaseOnDesk + @"call PlayerPrefs.SetInt(totalviruscount, 40)
 set PC.Case.hdd1CurrentCapacity 5
 add ComputerPanel
 set ComputerPanel.currentTable Desk
 add Avest
-call Avest.selectedC.SetActive(false)
+";
+
+    [Fact]
+    public void TheAntivirusScansTheChosenDiskAndClearsViruses()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Antivirus + @"call Avest.selectedC.SetActive(false)
 call Avest.selectedD.SetActive(false)
 seed 3
 call Avest.LoadVirus()
@@ -456,12 +458,7 @@ print Avest.startScanBtn.interactable
     public void TheAntivirusScanGoesOnFindingAfterItsPanelWasClosedAndOpened()
     {
         using var r = new Runner();
-        var o = r.Lines(English + CaseOnDesk + @"call PlayerPrefs.SetInt(totalviruscount, 40)
-set PC.Case.hdd1CurrentCapacity 5
-add ComputerPanel
-set ComputerPanel.currentTable Desk
-add Avest
-call Avest.selectedD.SetActive(false)
+        var o = r.Lines(Antivirus + @"call Avest.selectedD.SetActive(false)
 seed 3
 call Avest.LoadVirus()
 frames 1

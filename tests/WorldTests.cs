@@ -67,16 +67,18 @@ print StripClub.clubSong.volume
         Assert.InRange(float.Parse(o[3]), 0.49f, 0.51f);
     }
 
-    [Fact]
-    public void ADancerWalksToAPointWaitsThereAndWalksToAnother()
-    {
-        using var r = new Runner();
-        var o = r.Lines(@"add NavMeshAgent Dancer
+    const string Dancer = @"add NavMeshAgent Dancer
 add Animator Dancer
 add Stripper Dancer
 set Dancer.Stripper.myAgent Dancer
 set Dancer.Stripper.myAnim Dancer
-fill Dancer.Stripper.walkPositions 2
+";
+
+    [Fact]
+    public void ADancerWalksToAPointWaitsThereAndWalksToAnother()
+    {
+        using var r = new Runner();
+        var o = r.Lines(Dancer + @"fill Dancer.Stripper.walkPositions 2
 set Dancer.Stripper.walkPositions[0].position (4, 0, 0)
 set Dancer.Stripper.walkPositions[1].position (0, 0, 4)
 seed 1
@@ -95,12 +97,7 @@ print Dancer.NavMeshAgent.destination
     public void ADancerWithOnePointWaitsThereAndTheGameGoesOn()
     {
         using var r = new Runner();
-        var o = r.Lines(@"add NavMeshAgent Dancer
-add Animator Dancer
-add Stripper Dancer
-set Dancer.Stripper.myAgent Dancer
-set Dancer.Stripper.myAnim Dancer
-fill Dancer.Stripper.walkPositions 1
+        var o = r.Lines(Dancer + @"fill Dancer.Stripper.walkPositions 1
 set Dancer.Stripper.walkPositions[0].position (4, 0, 0)
 seed 1
 wait 12
