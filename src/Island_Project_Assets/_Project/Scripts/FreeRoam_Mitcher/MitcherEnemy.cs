@@ -214,9 +214,9 @@ public class MitcherEnemy : MonoBehaviour
         }
     }
 
-    public void HitEnemy(int a)
+    public void HitEnemy(int hitDamage)
     {
-        enemyHealth -= a;
+        enemyHealth -= hitDamage;
 
         if (enemyHealth <= 0f)
         {

@@ -217,8 +217,7 @@ public class MitcherPlayer : MonoBehaviour
         }
         else
         {
-            int a = Random.Range(0, 6);
-            anim.SetInteger("attackNumber", a);
+            anim.SetInteger("attackNumber", Random.Range(0, 6));
             anim.SetTrigger("attack");
         }
 
@@ -241,12 +240,12 @@ public class MitcherPlayer : MonoBehaviour
         }
     }
 
-    public void HitMitcher(float a)
+    public void HitMitcher(float damage)
     {
         if (!die)
         {
             theMitcher.MitcherGetHitSfx();
-            health -= a;
+            health -= damage;
 
             if (health <= 0f)
             {
