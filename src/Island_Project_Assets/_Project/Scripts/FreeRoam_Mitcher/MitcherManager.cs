@@ -11,14 +11,14 @@ public class MitcherManager : MonoBehaviour
     public void MitcherSceneReset()
     {
         mitcherPlayer.ResetPlayer();
-        foreach (var s in allEnemies)
+        foreach (var enemy in allEnemies)
         {
-            s.ResetEnemy();
+            enemy.ResetEnemy();
         }
 
-        foreach (var d in allPotions)
+        foreach (var potion in allPotions)
         {
-            d.SetActive(true);
+            potion.SetActive(true);
         }
     }
 }
