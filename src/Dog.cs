@@ -612,13 +612,13 @@ public class Dog : MonoBehaviour
 
     public void Load()
     {
-        Vector3 carPos = new Vector3(PlayerPrefs.GetFloat("dogPosX" + transform.name), PlayerPrefs.GetFloat("dogPosY" + transform.name), PlayerPrefs.GetFloat("dogPosZ" + transform.name));
+        Vector3 dogPos = new Vector3(PlayerPrefs.GetFloat("dogPosX" + transform.name), PlayerPrefs.GetFloat("dogPosY" + transform.name), PlayerPrefs.GetFloat("dogPosZ" + transform.name));
         health = PlayerPrefs.GetFloat("doghealth" + transform.name);
         hunger = PlayerPrefs.GetFloat("doghunger" + transform.name);
         energy = PlayerPrefs.GetFloat("dogenenergy" + transform.name);
         dogName = PlayerPrefs.GetString("dogname" + transform.name);
-        transform.position = carPos;
-        myAgent.Warp(carPos);
+        transform.position = dogPos;
+        myAgent.Warp(dogPos);
         Wander();
     }
 

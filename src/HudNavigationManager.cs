@@ -54,9 +54,9 @@ public class HudNavigationManager : MonoBehaviour
     {
         Instance = this;
     }
-    public void ChangeHudNavigationBase(Transform obj,Camera cam)
+    public void ChangeHudNavigationBase(Transform target,Camera cam)
     {
-        myHudSystem.PlayerController = obj;
+        myHudSystem.PlayerController = target;
         myHudSystem.PlayerCamera = cam;
     }
     public void CloseAllHuds()

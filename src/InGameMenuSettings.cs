@@ -112,9 +112,9 @@ public class InGameMenuSettings : MonoBehaviour
             }
         }
     }
-    public void MotionBlur(bool b)
+    public void MotionBlur(bool enable)
     {
-        if (b)
+        if (enable)
         {
             PlayerPrefs.SetInt("motionblur", 10);
             pppVolume.MotionBlur_Enabled = true;
@@ -127,9 +127,9 @@ public class InGameMenuSettings : MonoBehaviour
             lightingBox.Update_MotionBlur(false);
         }
     }
-    public void Bloom(bool b)
+    public void Bloom(bool enable)
     {
-        if (b)
+        if (enable)
         {
             PlayerPrefs.SetInt("bloom", 10);
             pppVolume.Bloom_Enabled = true;
@@ -142,9 +142,9 @@ public class InGameMenuSettings : MonoBehaviour
             lightingBox.Update_Bloom(false, 1.57f, 1.52f, Color.white, dirtTexture,0, false,0);
         }
     }
-    public void PostProcess(bool b)
+    public void PostProcess(bool enable)
     {
-        if (b)
+        if (enable)
         {
             PlayerPrefs.SetInt("postprocess", 10);
             pp.enabled = true;
@@ -164,9 +164,9 @@ public class InGameMenuSettings : MonoBehaviour
             }
         }
     }
-    public void Antialising(bool b)
+    public void Antialising(bool enable)
     {
-        if (b)
+        if (enable)
         {
             PlayerPrefs.SetInt("antialiasing", 10);
             foreach(CTAA_PC go in ctaaAntiAllising)
