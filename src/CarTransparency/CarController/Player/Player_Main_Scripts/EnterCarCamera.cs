@@ -249,7 +249,7 @@ public class EnterCarCamera : MonoBehaviour
         if (zoomOff)
         {
             cam.transform.position = Vector3.MoveTowards(cam.transform.position, PlayerController.Instance.playerRay.playerMainCamera.transform.position, zoomSpeed * Time.deltaTime);
-            cam.transform.rotation = Quaternion.RotateTowards(cam.transform.rotation, PlayerController.Instance.playerRay.playerMainCamera.transform.rotation, (1000.0f/25f) * zoomSpeed * 2 * Time.deltaTime);
+            cam.transform.rotation = Quaternion.RotateTowards(cam.transform.rotation, PlayerController.Instance.playerRay.playerMainCamera.transform.rotation, 40f * zoomSpeed * 2 * Time.deltaTime);
             if (Vector3.Distance(cam.transform.position, PlayerController.Instance.playerRay.playerMainCamera.transform.position) < 0.1f)
             {
                 OpenFreezeAndCamera();
