@@ -22,33 +22,33 @@ public class OpenedAppManager : MonoBehaviour
 
     public void OpenedApp(Sprite appIcon, string appName, GameObject appObj)
     {
-        bool flag = false;
-        foreach (OpenedApp allOpenedApp in allOpenedApps)
+        bool alreadyOpened = false;
+        foreach (OpenedApp openedApp in allOpenedApps)
         {
-            if (allOpenedApp.appName.text == appName)
+            if (openedApp.appName.text == appName)
             {
-                flag = true;
+                alreadyOpened = true;
             }
         }
-        if (!flag)
+        if (!alreadyOpened)
         {
-            GameObject gameObject = Object.Instantiate(openedAppObj, openedAppParent);
-            gameObject.GetComponent<OpenedApp>().appImage.sprite = appIcon;
-            gameObject.GetComponent<OpenedApp>().appName.text = appName;
-            gameObject.GetComponent<OpenedApp>().appObj = appObj;
-            allOpenedApps.Add(gameObject.GetComponent<OpenedApp>());
+            GameObject newApp = Object.Instantiate(openedAppObj, openedAppParent);
+            newApp.GetComponent<OpenedApp>().appImage.sprite = appIcon;
+            newApp.GetComponent<OpenedApp>().appName.text = appName;
+            newApp.GetComponent<OpenedApp>().appObj = appObj;
+            allOpenedApps.Add(newApp.GetComponent<OpenedApp>());
         }
     }
 
     public void AppClosed(string appName, GameObject appPanel)
     {
-        foreach (OpenedApp allOpenedApp in allOpenedApps)
+        foreach (OpenedApp openedApp in allOpenedApps)
         {
-            if (allOpenedApp.appName.text == appName)
+            if (openedApp.appName.text == appName)
             {
-                GameObject gameObject = allOpenedApp.gameObject;
-                allOpenedApps.Remove(allOpenedApp);
-                Object.Destroy(gameObject);
+                GameObject closedApp = openedApp.gameObject;
+                allOpenedApps.Remove(openedApp);
+                Object.Destroy(closedApp);
                 break;
             }
         }
@@ -57,9 +57,9 @@ public class OpenedAppManager : MonoBehaviour
 
     public void CloseAllOpenPanels()
     {
-        foreach (OpenedApp allOpenedApp in allOpenedApps)
+        foreach (OpenedApp openedApp in allOpenedApps)
         {
-            Object.Destroy(allOpenedApp.gameObject);
+            Object.Destroy(openedApp.gameObject);
         }
         allOpenedApps.Clear();
     }
