@@ -46,8 +46,7 @@ public class Tax : MonoBehaviour
         if(taxDayCheck <=0)
         {
             taxDayCheck = 4;
-            string name = "Tax";
-            BillManager.Instance.GenerateBill(name,PlayerPrefs.GetFloat("taxvalue"),6);
+            BillManager.Instance.GenerateBill("Tax",PlayerPrefs.GetFloat("taxvalue"),6);
             PlayerPrefs.SetFloat("taxvalue",0);
             PlayerPrefs.SetFloat("salttaxvalue", 0);
             saltTaxValue = 0;
