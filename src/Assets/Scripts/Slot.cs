@@ -1052,10 +1052,10 @@ public class Slot : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IP
     public void LoadSlot() {
         if(PlayerPrefs.GetString("savemyslot" + slotNumber) != "noitem") {
             if(!isComponentSlot) {
-                string tempItem = PlayerPrefs.GetString("savemyslot" + slotNumber);
+                string savedItemName = PlayerPrefs.GetString("savemyslot" + slotNumber);
                 durability = PlayerPrefs.GetFloat("savemydurability" + slotNumber);
                 foreach(Item i in AllGameObjets.Instance.allItems) {
-                    if(i.itemName == tempItem) {
+                    if(i.itemName == savedItemName) {
                         myItem = i;
                         break;
                     }

@@ -361,9 +361,9 @@ public class TrashPanel : MonoBehaviour
         if (currentTrashBox.trashboxItem.itemName == shit.itemName)
         {
             AudioManager.Instance.PlaySound(AudioManager.Instance.shitCough, 1F);
-            int random = Random.Range(1, 3);
-            PlayerStats.Instance.hygiene -= random;
-            InfoManager.Instance.SetInfo("hygiane", -random);
+            int hygieneLoss = Random.Range(1, 3);
+            PlayerStats.Instance.hygiene -= hygieneLoss;
+            InfoManager.Instance.SetInfo("hygiane", -hygieneLoss);
             PlayerStats.Instance.AddTrashEffectToClots();
         }
         currentTrashBox.questionObj.SetActive(false);
