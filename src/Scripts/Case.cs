@@ -1,6 +1,5 @@
 using UnityEngine;
 using NaughtyAttributes;
-using GSGD2;
 using DG.Tweening;
 
 public class Case : MonoBehaviour

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using NaughtyAttributes;
-using GSGD2;
 using DG.Tweening;
 
 public class CasePanel : MonoBehaviour
