@@ -480,9 +480,7 @@ public class BillManager : MonoBehaviour
                 }
             }
             electiricbillValue += Random.Range(1, 10);
-            var b = "Electricity bill";
-
-            GenerateBill(b, electiricbillValue, 3);
+            GenerateBill("Electricity bill", electiricbillValue, 3);
             if (PlayerPrefs.GetString("language") == "english")
             {
                 PhoneManager.Instance.GeneratePhoneMessage("Bill Corp.", "You have a new bill that you have to pay.");
@@ -528,9 +526,7 @@ public class BillManager : MonoBehaviour
 
         if (PlayerPrefs.GetInt("loanday") >= 1)
         {
-            var a = "Bank Loan";
-
-            GenerateBill(a, PlayerPrefs.GetInt("loanprice"), 0);
+            GenerateBill("Bank Loan", PlayerPrefs.GetInt("loanprice"), 0);
             PlayerPrefs.SetInt("loanday", PlayerPrefs.GetInt("loanday") - 1);
 
             Invoke("LoanMesage", Random.Range(10, 15));
