@@ -33,11 +33,11 @@ public class Jobs : MonoBehaviour
         codingJobs.SetActive(false);
         AudioManager.Instance.ComputerPlaySound(AudioManager.Instance.computerClick, 1, 0);
     }
-    public void TakeCodingJob(int entranceFee, int fee, GameObject _obj)
+    public void TakeCodingJob(int entranceFee, int fee, GameObject jobObject)
     {
         if (PlayerPrefs.GetFloat("cardmoney") >= entranceFee)
         {
-            _obj.SetActive(false);
+            jobObject.SetActive(false);
             jobs.SetActive(false);
             codingJobs.SetActive(true);
             codingFreelance.JobStarted(fee);

@@ -113,9 +113,9 @@ public class ZoutubePage : MonoBehaviour
         publishedVideos.Add(myCopy.GetComponent<PublishedVideo>());
     }
 
-    public void DeleteListMe(PublishedVideo my)
+    public void DeleteListMe(PublishedVideo video)
     {
-        publishedVideos.Remove(my);
+        publishedVideos.Remove(video);
     }
 
     public void SavePublishedVideo()
