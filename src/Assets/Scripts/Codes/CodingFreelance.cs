@@ -206,9 +206,8 @@ public class CodingFreelance : MonoBehaviour
             }
 
             string substring = a.Substring(0, _randSubStringCount) + charsList[i].ToString();
-            int B = a.Length;
 
-            a = substring + a.Substring(_randSubStringCount, B - _randSubStringCount);
+            a = substring + a.Substring(_randSubStringCount, a.Length - _randSubStringCount);
 
             codeShowingTxt.text = a;
         }

@@ -232,7 +232,7 @@ public class CsPlayerMovement : MonoBehaviour
             }
             else
             {
-                armor -= (int)UnityEngine.Random.Range(10, 50);
+                armor -= UnityEngine.Random.Range(10, 50);
                 if (armor < 0)
                 {
                     armor = 0;

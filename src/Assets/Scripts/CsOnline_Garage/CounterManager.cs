@@ -210,8 +210,7 @@ public class CounterManager : MonoBehaviour
 
             if (wallHack.walHackOn)
             {
-                var ran = UnityEngine.Random.value;
-                if (ran > 0.5f)
+                if (UnityEngine.Random.value > 0.5f)
                 {
                     csPlayer.countarStrike.Banned();
                 }
