@@ -79,12 +79,10 @@ public class CsCameraLook : MonoBehaviour
                                 if (UnityEngine.Random.value > 0.5f)
                                 {
                                     recoilValueY += Time.deltaTime * -currentWeapon.recoilForge;
-                                    ;
                                 }
                                 else
                                 {
                                     recoilValueY += Time.deltaTime * currentWeapon.recoilForge;
-                                    ;
                                 }
 
                                 currentWeapon.muzzleFlash.SetActive(true);
@@ -162,12 +160,10 @@ public class CsCameraLook : MonoBehaviour
                             if (UnityEngine.Random.value > 0.5f)
                             {
                                 recoilValueY += Time.deltaTime * -currentWeapon.recoilForge;
-                                ;
                             }
                             else
                             {
                                 recoilValueY += Time.deltaTime * currentWeapon.recoilForge;
-                                ;
                             }
 
                             currentWeapon.muzzleFlash.SetActive(true);
