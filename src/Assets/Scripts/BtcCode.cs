@@ -4,21 +4,21 @@ using UnityEngine.UI;
 public class BtcCode : MonoBehaviour
 {
     char[] alpha;
-    bool boolA = true;
+    bool readyForNewText = true;
 
     public Text btcTxt;
     public string[] allText;
     void Start()
     {
         alpha = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789".ToCharArray();
-        boolA = true;
+        readyForNewText = true;
     }
 
     void Update()
     {
-        if(boolA)
+        if(readyForNewText)
         {
-            boolA = false;
+            readyForNewText = false;
 
             Invoke("NewText", 0.2f);
         }
@@ -26,17 +26,17 @@ public class BtcCode : MonoBehaviour
 
     public void NewText()
     {
-        string aha = string.Empty;
+        string code = string.Empty;
 
         for (int i = 0; i < allText.Length; i++)
         {
             allText[i] = alpha[Random.Range(0, alpha.Length)].ToString();
 
-            aha += allText[i];
+            code += allText[i];
         }
 
-        btcTxt.text = aha;
+        btcTxt.text = code;
 
-        boolA = true;
+        readyForNewText = true;
     }
 }

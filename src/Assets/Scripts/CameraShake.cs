@@ -5,7 +5,7 @@ using UnityEngine;
 public class CameraShake : MonoBehaviour
 {
     public bool flip;
-    float yPos;
+    float zPos;
     public float shakeAmount = 1;
     public float minesValue;
     public Transform myCam;
@@ -19,15 +19,15 @@ public class CameraShake : MonoBehaviour
     IEnumerator CamShake()
     {
         shakeable = true;
-        yPos = shakeAmount;
-        while (Mathf.Abs(yPos) > 0.01f)
+        zPos = shakeAmount;
+        while (Mathf.Abs(zPos) > 0.01f)
         {
-            yPos = Mathf.MoveTowards(Mathf.Abs(yPos), 0, minesValue * Time.deltaTime);
+            zPos = Mathf.MoveTowards(Mathf.Abs(zPos), 0, minesValue * Time.deltaTime);
 
-            if (flip) yPos *= -1;
+            if (flip) zPos *= -1;
 
             Vector3 currentPos = myCam.localPosition;
-            currentPos.z = yPos;
+            currentPos.z = zPos;
             myCam.localPosition = currentPos;
 
             yield return null;

@@ -86,7 +86,7 @@ public class ClimateManager : MonoBehaviour
         AudioManager.Instance.PlaySound(AudioManager.Instance.btnClick1, 0.3f);
     }
 
-    public void OnValueClimateSliderChanged(float _a)
+    public void OnValueClimateSliderChanged(float _value)
     {
         currentClimate.degree = climateSlider.value;
     }
