@@ -172,7 +172,7 @@ public class CodingFreelance : MonoBehaviour
 
         char[] charsList = currentCode.ToCharArray();
 
-        string a = allSamples[Random.Range(0, allSamples.Length)].text;
+        string sampleText = allSamples[Random.Range(0, allSamples.Length)].text;
 
         for (int i = 0; i < charsList.Length; i++)
         {
@@ -205,11 +205,11 @@ public class CodingFreelance : MonoBehaviour
                 _randSubStringCount = Random.Range(220, 300);
             }
 
-            string substring = a.Substring(0, _randSubStringCount) + charsList[i].ToString();
+            string substring = sampleText.Substring(0, _randSubStringCount) + charsList[i].ToString();
 
-            a = substring + a.Substring(_randSubStringCount, a.Length - _randSubStringCount);
+            sampleText = substring + sampleText.Substring(_randSubStringCount, sampleText.Length - _randSubStringCount);
 
-            codeShowingTxt.text = a;
+            codeShowingTxt.text = sampleText;
         }
 
         codeShowing.LetterToLetter();

@@ -102,11 +102,11 @@ public class CounterManager : MonoBehaviour
            tBot5.myAgent.Warp(tSpawn[4].position);
        }
 
-       foreach (var i in allBots)
+       foreach (var bot in allBots)
        {
-           if (i.gameObject.activeInHierarchy)
+           if (bot.gameObject.activeInHierarchy)
            {
-               i.SetBot();
+               bot.SetBot();
            }
        }
       
@@ -185,11 +185,11 @@ public class CounterManager : MonoBehaviour
                 tBot5.myAgent.Warp(tSpawn[4].position);
             }
 
-            foreach (var i in allBots)
+            foreach (var bot in allBots)
             {
-                if (i.gameObject.activeInHierarchy)
+                if (bot.gameObject.activeInHierarchy)
                 {
-                    i.SetBot();
+                    bot.SetBot();
                 }
             }
             
@@ -222,21 +222,21 @@ public class CounterManager : MonoBehaviour
             {
                 if (ctPoint == 3)
                 {
-                    var a = UnityEngine.Random.Range(10, 30);
-                    PlayerPrefs.SetFloat("csexperinece", PlayerPrefs.GetFloat("csexperinece") + a);
-                    counterStrika.EndGame(true, a);
+                    var experience = UnityEngine.Random.Range(10, 30);
+                    PlayerPrefs.SetFloat("csexperinece", PlayerPrefs.GetFloat("csexperinece") + experience);
+                    counterStrika.EndGame(true, experience);
                     EndGameClean();
                 }
                 else
                 {
-                    var a = UnityEngine.Random.Range(5, 20);
-                    PlayerPrefs.SetFloat("csexperinece", PlayerPrefs.GetFloat("csexperinece") - a);
+                    var experience = UnityEngine.Random.Range(5, 20);
+                    PlayerPrefs.SetFloat("csexperinece", PlayerPrefs.GetFloat("csexperinece") - experience);
                     if (PlayerPrefs.GetFloat("csexperinece") < 0f)
                     {
                         PlayerPrefs.SetFloat("csexperinece", 0f);
                     }
 
-                    counterStrika.EndGame(false, a);
+                    counterStrika.EndGame(false, experience);
                     EndGameClean();
                 }
             }
@@ -245,21 +245,21 @@ public class CounterManager : MonoBehaviour
             {
                 if (tPoint == 3)
                 {
-                    var a = UnityEngine.Random.Range(10, 30);
-                    PlayerPrefs.SetFloat("csexperinece", PlayerPrefs.GetFloat("csexperinece") + a);
-                    counterStrika.EndGame(true, a);
+                    var experience = UnityEngine.Random.Range(10, 30);
+                    PlayerPrefs.SetFloat("csexperinece", PlayerPrefs.GetFloat("csexperinece") + experience);
+                    counterStrika.EndGame(true, experience);
                     EndGameClean();
                 }
                 else
                 {
-                    var a = UnityEngine.Random.Range(5, 20);
-                    PlayerPrefs.SetFloat("csexperinece", PlayerPrefs.GetFloat("csexperinece") - a);
+                    var experience = UnityEngine.Random.Range(5, 20);
+                    PlayerPrefs.SetFloat("csexperinece", PlayerPrefs.GetFloat("csexperinece") - experience);
                     if (PlayerPrefs.GetFloat("csexperinece") < 0f)
                     {
                         PlayerPrefs.SetFloat("csexperinece", 0f);
                     }
 
-                    counterStrika.EndGame(false, a);
+                    counterStrika.EndGame(false, experience);
                     EndGameClean();
                 }
             }

@@ -279,9 +279,9 @@ public class CsCameraLook : MonoBehaviour
 
     public void OpenWeapon(Weapon weapon)
     {
-        foreach (var i in weapons)
+        foreach (var weaponObj in weapons)
         {
-            i.SetActive(false);
+            weaponObj.SetActive(false);
         }
         currentWeapon = weapon;
         
