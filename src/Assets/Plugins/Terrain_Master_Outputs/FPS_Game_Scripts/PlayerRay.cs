@@ -8,7 +8,6 @@ using NaughtyAttributes;
 
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
-using Agent;
 using UnityEngine.Networking;
 
 public partial class PlayerRay : MonoBehaviour
