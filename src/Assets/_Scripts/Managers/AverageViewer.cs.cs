@@ -21,7 +21,7 @@ public class AverageViewer : MonoBehaviour
                 allViews += view;
             }
 
-            averageViewer = (int)allViews / averageViews.Count;
+            averageViewer = allViews / averageViews.Count;
             BlenderShowAds.Instance.averageViewer = averageViewer;
         }
     }
