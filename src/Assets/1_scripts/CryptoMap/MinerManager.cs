@@ -36,8 +36,6 @@ public class MinerManager : MonoBehaviour
         }
         else
         {
-            float gpuPower = 0;
-
             myCase = computerPanel.currentTable._case.GetComponent<Case>();
             float displaymemoriresum = 0;
             if (myCase.displayCard1 != null)
@@ -50,8 +48,7 @@ public class MinerManager : MonoBehaviour
             }
 
 
-            gpuPower = (myCase.cpu.ghz * 0.5f) + (displaymemoriresum * 0.25f);
-            myComputerPower = gpuPower;
+            myComputerPower = (myCase.cpu.ghz * 0.5f) + (displaymemoriresum * 0.25f);
             totalPower += myComputerPower;
 
             connectedDevicesCount += 1;
