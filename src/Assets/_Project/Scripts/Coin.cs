@@ -120,8 +120,8 @@ public class Coin : MonoBehaviour
             }
         }
 
-        float _targetPrice = coinPrice * _value * 0.01f;
-        coinPrice = _targetPrice + coinPrice;
+        float _priceChange = coinPrice * _value * 0.01f;
+        coinPrice = _priceChange + coinPrice;
         exchangeValueTxt.text = "%" + Mathf.Abs(_value);
 
     }
