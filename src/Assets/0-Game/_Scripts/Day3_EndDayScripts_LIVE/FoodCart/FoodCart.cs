@@ -187,25 +187,25 @@ public class FoodCart : MonoBehaviour
 
         for (int i = 0; i < allOrderList.Count; i++)
         {
-            var item = allOrderList[i];
-            if (item.orderCompleted != true)
+            var order = allOrderList[i];
+            if (order.orderCompleted != true)
             {
-                foreach (var _order in item.orderList)
+                foreach (var orderedItem in order.orderList)
                 {
                     yield return new WaitForSeconds(0.2f);
 
-                    foreach (var __item in foodItems)
+                    foreach (var foodItem in foodItems)
                     {
-                        if (__item.GetComponent<Parts>().item.itemName == _order.itemName)
+                        if (foodItem.GetComponent<Parts>().item.itemName == orderedItem.itemName)
                         {
-                            trueFoodItems = __item;
+                            trueFoodItems = foodItem;
                         }
                     }
 
                     Instantiate(trueFoodItems, GetHomeSpawnPos().position, Quaternion.identity);
                 }
 
-                item.orderCompleted = true;
+                order.orderCompleted = true;
             }
         }
 
