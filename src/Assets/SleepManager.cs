@@ -124,9 +124,9 @@ public class SleepManager : MonoBehaviour
         TimeManager.Instance.awakeTime = 0;
         TimeManager.Instance.time = 9;
 
-        foreach (Coin COIN in allCoins)
+        foreach (Coin coin in allCoins)
         {
-            COIN.CoinExchange();
+            coin.CoinExchange();
         }
         zornHub.DownSlepp();
         BlenderShowAds.Instance.Payment();
@@ -145,9 +145,9 @@ public class SleepManager : MonoBehaviour
         tournamentPage.GenerateTournaments();
         tax.DailyCheck();
 
-        foreach (People serssPeople in allPeople)
+        foreach (People person in allPeople)
         {
-            serssPeople.TeleportPeople();
+            person.TeleportPeople();
         }
 
         countarStrika.banned = false;
@@ -194,8 +194,8 @@ public class SleepManager : MonoBehaviour
         float currentMoney = PlayerPrefs.GetFloat("money") + PlayerPrefs.GetFloat("cardmoney") + PlayerPrefs.GetFloat("bankmoney");
         if(currentMoney >= 10000)
         {
-            bool queti;
-            if (SteamUserStats.GetAchievement("achievement_07", out queti) && !queti)
+            bool isUnlocked;
+            if (SteamUserStats.GetAchievement("achievement_07", out isUnlocked) && !isUnlocked)
             {
                 SteamUserStats.SetAchievement("achievement_07");
                 SteamUserStats.StoreStats();
@@ -204,8 +204,8 @@ public class SleepManager : MonoBehaviour
         }
         if (currentMoney >= 100000)
         {
-            bool queti;
-            if (SteamUserStats.GetAchievement("achievement_13", out queti) && !queti)
+            bool isUnlocked;
+            if (SteamUserStats.GetAchievement("achievement_13", out isUnlocked) && !isUnlocked)
             {
                 SteamUserStats.SetAchievement("achievement_13");
                 SteamUserStats.StoreStats();
@@ -214,8 +214,8 @@ public class SleepManager : MonoBehaviour
 
         if (PlayerPrefs.GetFloat("coinbtc") >= 1)
         {
-            bool quete;
-            if (SteamUserStats.GetAchievement("achievement_12", out quete) && !quete)
+            bool isUnlocked;
+            if (SteamUserStats.GetAchievement("achievement_12", out isUnlocked) && !isUnlocked)
             {
                 SteamUserStats.SetAchievement("achievement_12");
                 SteamUserStats.StoreStats();
@@ -229,9 +229,9 @@ public class SleepManager : MonoBehaviour
             toplarPhill.SetActive(true);
         }
 
-        foreach (ZamazorShop phillzamaz in allZamazorShops)
+        foreach (ZamazorShop zamazorShop in allZamazorShops)
         {
-            phillzamaz.Sleep();
+            zamazorShop.Sleep();
         }
 
         donateManager.SleepClear();
@@ -267,17 +267,17 @@ public class SleepManager : MonoBehaviour
 
     public void PeopleAudioDown()
     {
-        for (int A = 0; A < allPeople.Length; A++)
+        for (int i = 0; i < allPeople.Length; i++)
         {
-            allPeople[A].PeopleAudioDown();
+            allPeople[i].PeopleAudioDown();
         }
     }
 
     public void PeopleAudioUp()
     {
-        for (int A = 0; A < allPeople.Length; A++)
+        for (int i = 0; i < allPeople.Length; i++)
         {
-            allPeople[A].PeopleAudioUp();
+            allPeople[i].PeopleAudioUp();
         }
     }
 }
