@@ -34,10 +34,10 @@ public class RealEstateManager : MonoBehaviour
             PlayerPrefs.SetInt("house1buyed", 50);
             realEstatePage.buyHouse1Btn.interactable = false;
             CheckBuyButtonsStatus();
-            bool ClosetAchevement;
-            if (Steamworks.SteamUserStats.GetAchievement("achievement_05", out ClosetAchevement))
+            bool isUnlocked;
+            if (Steamworks.SteamUserStats.GetAchievement("achievement_05", out isUnlocked))
             {
-                if (ClosetAchevement == false)
+                if (isUnlocked == false)
                 {
                     Steamworks.SteamUserStats.SetAchievement("achievement_05");
                     Steamworks.SteamUserStats.StoreStats();
@@ -97,10 +97,10 @@ public class RealEstateManager : MonoBehaviour
             PlayerPrefs.SetInt("house2buyed", 50);
             realEstatePage.buyHouse2Btn.interactable = false;
             CheckBuyButtonsStatus();
-            bool ClosetAchevement;
-            if (Steamworks.SteamUserStats.GetAchievement("achievement_05", out ClosetAchevement))
+            bool isUnlocked;
+            if (Steamworks.SteamUserStats.GetAchievement("achievement_05", out isUnlocked))
             {
-                if (ClosetAchevement == false)
+                if (isUnlocked == false)
                 {
                     Steamworks.SteamUserStats.SetAchievement("achievement_05");
                     Steamworks.SteamUserStats.StoreStats();
@@ -160,10 +160,10 @@ public class RealEstateManager : MonoBehaviour
             PlayerPrefs.SetInt("house3buyed", 50);
             realEstatePage.buyHouse3Btn.interactable = false;
             CheckBuyButtonsStatus();
-            bool ClosetAchevement;
-            if (Steamworks.SteamUserStats.GetAchievement("achievement_05", out ClosetAchevement))
+            bool isUnlocked;
+            if (Steamworks.SteamUserStats.GetAchievement("achievement_05", out isUnlocked))
             {
-                if (ClosetAchevement == false)
+                if (isUnlocked == false)
                 {
                     Steamworks.SteamUserStats.SetAchievement("achievement_05");
                     Steamworks.SteamUserStats.StoreStats();
@@ -223,10 +223,10 @@ public class RealEstateManager : MonoBehaviour
             PlayerPrefs.SetInt("house4buyed", 50);
             realEstatePage.buyHouse4Btn.interactable = false;
             CheckBuyButtonsStatus();
-            bool ClosetAchevement;
-            if (Steamworks.SteamUserStats.GetAchievement("achievement_05", out ClosetAchevement))
+            bool isUnlocked;
+            if (Steamworks.SteamUserStats.GetAchievement("achievement_05", out isUnlocked))
             {
-                if (ClosetAchevement == false)
+                if (isUnlocked == false)
                 {
                     Steamworks.SteamUserStats.SetAchievement("achievement_05");
                     Steamworks.SteamUserStats.StoreStats();
