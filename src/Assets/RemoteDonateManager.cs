@@ -7,10 +7,10 @@ public partial class RemoteDonateManager : MonoBehaviour
     public bool donateisSended;
     private void Awake()
     {
-        ConfigManager.FetchCompleted += SetColor;
+        ConfigManager.FetchCompleted += ApplyRemoteSettings;
     }
 
-    void SetColor(ConfigResponse response)
+    void ApplyRemoteSettings(ConfigResponse response)
     {
         if (ConfigManager.appConfig.GetString("streamerName", "") == PlayerPrefs.GetString("blendernickname"))
         {
