@@ -174,54 +174,42 @@ public class Chat : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
         }
         else if (PlayerPrefs.GetInt("totalsubs") >= 1 && PlayerPrefs.GetInt("totalsubs") < 6)
         {
-            float d = UnityEngine.Random.value;
-
-            if (d > .95f)
+            if (UnityEngine.Random.value > .95f)
             {
                 isSub = true;
             }
         }
         else if (PlayerPrefs.GetInt("totalsubs") >= 6 && PlayerPrefs.GetInt("totalsubs") < 10)
         {
-            float d = UnityEngine.Random.value;
-
-            if (d > .9f)
+            if (UnityEngine.Random.value > .9f)
             {
                 isSub = true;
             }
         }
         else if (PlayerPrefs.GetInt("totalsubs") >= 10 && PlayerPrefs.GetInt("totalsubs") < 20)
         {
-            float d = UnityEngine.Random.value;
-
-            if (d > .85f)
+            if (UnityEngine.Random.value > .85f)
             {
                 isSub = true;
             }
         }
         else if (PlayerPrefs.GetInt("totalsubs") >= 20 && PlayerPrefs.GetInt("totalsubs") < 50)
         {
-            float d = UnityEngine.Random.value;
-
-            if (d > .8f)
+            if (UnityEngine.Random.value > .8f)
             {
                 isSub = true;
             }
         }
         else if (PlayerPrefs.GetInt("totalsubs") >= 50 && PlayerPrefs.GetInt("totalsubs") < 100)
         {
-            float d = UnityEngine.Random.value;
-
-            if (d > .75f)
+            if (UnityEngine.Random.value > .75f)
             {
                 isSub = true;
             }
         }
         else if (PlayerPrefs.GetInt("totalsubs") >= 100 && PlayerPrefs.GetInt("totalsubs") < 200)
         {
-            float d = UnityEngine.Random.value;
-
-            if (d > .7f)
+            if (UnityEngine.Random.value > .7f)
             {
                 isSub = true;
             }
