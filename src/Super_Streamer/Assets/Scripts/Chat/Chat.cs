@@ -216,7 +216,7 @@ public class Chat : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
         }
         else
         {
-            float i = UnityEngine.Random.value;
+            float chance = UnityEngine.Random.value;
 
             if (PlayerPrefs.GetInt("totalsubs") < 1)
             {
@@ -224,7 +224,7 @@ public class Chat : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
             }
             else
             {
-                if (i > .65f)
+                if (chance > .65f)
                 {
                     isSub = true;
                 }
