@@ -92,8 +92,8 @@ public class Work : MonoBehaviour
 
         hourstxt.text = jobStartTime + "-" + jobMaxTime;
 
-        int jobEnergyMoney = jobMaxTime - jobStartTime;
-        energyTxt.text = "-" + (jobEnergy * jobEnergyMoney);
+        int jobHours = jobMaxTime - jobStartTime;
+        energyTxt.text = "-" + (jobEnergy * jobHours);
 
     }
 }
