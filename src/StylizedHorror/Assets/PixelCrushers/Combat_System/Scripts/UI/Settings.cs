@@ -50,9 +50,9 @@ public class Settings : MonoBehaviour
 
     }
 
-    public void SetAntiAlising(bool b)
+    public void SetAntiAlising(bool antialiasing)
     {
-        if (b) {
+        if (antialiasing) {
             PlayerPrefs.SetInt("antialiasing", 10);
         }
         else
@@ -80,9 +80,9 @@ public class Settings : MonoBehaviour
     }
 
 
-    public void InvertVertical(bool b)
+    public void InvertVertical(bool invert)
     {
-        if (b) {
+        if (invert) {
             PlayerPrefs.SetInt("invertvertical",10);
 
         }
@@ -93,9 +93,9 @@ public class Settings : MonoBehaviour
         inputHandler.SetInput();
     }
 
-    public void InvertHorizontal(bool b)
+    public void InvertHorizontal(bool invert)
     {
-        if (b)
+        if (invert)
         {
             PlayerPrefs.SetInt("inverthorizontal", 10);
 
