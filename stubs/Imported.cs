@@ -1,13 +1,6 @@
-// Stands in for assets the scripts import but never use: DOTween (DG.Tweening), GSGD2,
-// Pixel Crushers, Bayat Games Save Game Free examples, and Agent. Each namespace only needs to exist.
+// Stands in for assets the scripts import but never use: DOTween (DG.Tweening), Pixel Crushers
+// and Bayat Games Save Game Free examples. Each namespace only needs to exist.
 namespace DG.Tweening
-{
-    internal class Placeholder
-    {
-    }
-}
-
-namespace GSGD2
 {
     internal class Placeholder
     {
@@ -22,13 +15,6 @@ namespace PixelCrushers
 }
 
 namespace BayatGames.SaveGameFree.Examples
-{
-    internal class Placeholder
-    {
-    }
-}
-
-namespace Agent
 {
     internal class Placeholder
     {
