@@ -26,7 +26,7 @@ public class Cardboard : MonoBehaviour
 				{
 					saveSlot = cardboardSaveSlot;
 					cardboardSaveSlot._itemID = cardboardItem.itemName;
-					cardboardSaveSlot.item = base.transform;
+					cardboardSaveSlot.item = transform;
 					cardboardSaveSlot.itemSaved = true;
 					break;
 				}
@@ -37,7 +37,7 @@ public class Cardboard : MonoBehaviour
 	public void Loaded()
 	{
 		Invoke("loaded", 2f);
-		saveSlot.item = base.transform;
+		saveSlot.item = transform;
 	}
 
 	private void loaded()
